@@ -18,7 +18,7 @@ namespace DataAccess
 
         public MySqlDatabase(string connectionString)
         {
-            connString = "YOUR_CONNECTION_STRING";
+            connString = string.IsNullOrEmpty(connectionString) ? Evaporate.Properties.Settings.Default.ConnectionString : connectionString;
         }
 
         /// <summary>

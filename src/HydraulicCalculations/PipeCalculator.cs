@@ -1,6 +1,6 @@
 using Evaporate.Entity;
 using System;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace HydraulicCalculations
 {

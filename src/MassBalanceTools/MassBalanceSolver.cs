@@ -1,7 +1,7 @@
 using Evaporate.Entity;
 using System;
 using System.Text;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace MassBalanceTools
 {

@@ -35,7 +35,7 @@ namespace PriceLookup
                     string sql = "SELECT * FROM testsetting;";
                     DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
                     string error;
-                    DataTable dt = mysqlHelper.QueryTable(sql, out error);
+                    DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
                     // A non-numeric data[5] throws a FormatException here, which the catch turns
                     // into Success = false.
                     double JiePrice = Convert.ToDouble(data[5]);
@@ -89,7 +89,7 @@ namespace PriceLookup
                 string sql = "SELECT * FROM testsetting;";
                 DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
                 string error;
-                DataTable dt = mysqlHelper.QueryTable(sql, out error);
+                DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
 
                 string 易核数据 = data[2];
                 double value = Convert.ToDouble(易核数据);

@@ -282,7 +282,7 @@ namespace Evaporate.UI
             try
             {
                 ReadInputValues();
-                CalculationService.ExportSummaryThree
+                CalculationService.ApplySingleEffectDefaults
                     (inputValues, dataSeriesB, dataSeriesC, dataSeriesE);
                 textBox52.Text = dataSeriesE[3].ToString();
                 textBox53.Text = dataSeriesE[4].ToString();

@@ -1,0 +1,44 @@
+# Shared by test.sh and run.sh: installs what the project needs and starts or stops the services
+# it uses on this machine (MariaDB on 127.0.0.1:3306, the mail-server stand-in on localhost:587).
+root=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+run=$root/.run
+mkdir -p "$run"
+
+install_deps() {
+    local need=""
+    for cmd in mono xvfb-run xdotool convert mariadbd; do command -v $cmd >/dev/null || need=1; done
+    [ -f /usr/lib/mono/4.5/Facades/netstandard.dll ] || need=1
+    [ -f /usr/share/fonts/truetype/wqy/wqy-microhei.ttc ] || need=1
+    /usr/bin/python3 -c 'import aiosmtpd' 2>/dev/null || need=1
+    if [ -n "$need" ]; then
+        apt-get update -qq
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel ca-certificates-mono xvfb xauth xdotool \
+            imagemagick fonts-wqy-microhei mariadb-server mariadb-client python3-aiosmtpd openssl >/dev/null
+    fi
+}
+
+start_db() {
+    local dir=$run/mariadb
+    mkdir -p "$dir"
+    if [ ! -d "$dir/data/mysql" ]; then
+        mariadb-install-db --no-defaults --user=root --datadir="$dir/data" --auth-root-authentication-method=socket >"$dir/install.log"
+    fi
+    mariadbd --no-defaults --user=root --datadir="$dir/data" --socket="$dir/sock" --port=3306 --bind-address=127.0.0.1 \
+        --pid-file="$dir/pid" --sql-mode=MSSQL --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci >"$dir/log" 2>&1 &
+    for i in $(seq 60); do mariadb-admin --socket="$dir/sock" -uroot ping >/dev/null 2>&1 && break; sleep 0.5; done
+    mariadb --socket="$dir/sock" -uroot <<'SQL'
+CREATE DATABASE IF NOT EXISTS evaporate CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'evaporate'@'127.0.0.1' IDENTIFIED BY 'evaporate';
+GRANT ALL ON evaporate.* TO 'evaporate'@'127.0.0.1';
+SQL
+    mariadb --socket="$dir/sock" -uroot evaporate <"$root/src/schema.sql"
+}
+
+stop_db() {
+    [ -f "$run/mariadb/pid" ] && kill "$(cat "$run/mariadb/pid")" 2>/dev/null
+    for i in $(seq 40); do [ -f "$run/mariadb/pid" ] || break; sleep 0.5; done
+}
+
+build() {
+    (cd "$root" && dotnet build src/Evaporate.csproj -nologo -v q)
+}
