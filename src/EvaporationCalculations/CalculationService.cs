@@ -684,8 +684,7 @@ namespace EvaporationCalculations
                 heatLoss[2] = Math.Round(Result[1] * NRS[1] + Result[2] * NRS[2] + Result[3] * NRS[3] + Result[4] * NRS[4] + Result[5] * NRS[5] + Result[6] * NRS[6] + Result[7] * NRS[7], 1);
                 heatLoss[3] = Math.Round(RES[1] * RES[8], 1);
                 heatLoss[4] = Math.Round(RES[1] * RES[8] * 0.75, 1);
-                // heatLoss[6] is scaled in place, so each call shrinks it by 0.75 again.
-                heatLoss[6] = Math.Round(heatLoss[6] * 0.75, 1);
+                heatLoss[6] = Math.Round(heatLoss[5] * 0.75, 1);
                 heatLoss[7] = Math.Round(heatLoss[1] + heatLoss[3] + heatLoss[5], 1);
                 heatLoss[8] = Math.Round(heatLoss[2] + heatLoss[4] + heatLoss[6], 1);
                 //放散熱量の計算

@@ -10,7 +10,7 @@ using Xunit;
 namespace Evaporate.Tests
 {
     /// <summary>
-    /// Runs code that may show message boxes: each box is answered and closed, and its text kept.
+    /// Runs code that may show message boxes or dialogs: each is answered and closed, and its text kept.
     /// </summary>
     internal static class Ui
     {
@@ -22,8 +22,9 @@ namespace Evaporate.Tests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (form.GetType().Name != "MessageBoxForm") continue;
-                    texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                    if (!form.Modal) continue;
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(text != null ? (string)text.GetValue(form) : form.Text);
                     form.DialogResult = answer;
                 }
             };
@@ -43,6 +44,13 @@ namespace Evaporate.Tests
         {
             MethodInfo method = owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
             method.Invoke(owner, method.GetParameters().Length == 2 ? new object[] { owner, EventArgs.Empty } : null);
+        }
+
+        /// <summary>Clicks a button or menu item wherever it is, as its own Click event.</summary>
+        public static void Click(object owner, string name)
+        {
+            object item = owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            item.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty });
         }
 
         public static void Type(object owner, string box, string text) => Get<Control>(owner, box).Text = text;
