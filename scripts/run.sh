@@ -3,8 +3,9 @@
 set -e
 . "$(dirname "$0")/common.sh"
 install_deps
-trap 'stop_db' EXIT
+trap 'stop_db; stop_mail' EXIT
 start_db
+start_mail
 build
 cd "$root/src/bin/Debug/net48"
 if [ -n "$DISPLAY" ]; then

@@ -357,12 +357,12 @@ namespace UserAccess
             else if (dataTable1.Rows.Count > 0)
             {
                 results.Success = false;
-                results.Message = "密码错误！！";
+                results.Message = "License出错";
             }
             else if (dataTable2.Rows.Count > 0)
             {
                 results.Success = false;
-                results.Message = "License出错";
+                results.Message = "密码错误！！";
             }
             else
             {
@@ -425,7 +425,7 @@ namespace UserAccess
             message.Body = "验证码：" + VerificationCode + "\r\n--示例团队";
             message.Priority = MailPriority.High;
             SmtpClient sc = new SmtpClient();
-            sc.Host = "smtp.163.com";
+            sc.Host = Evaporate.Properties.Settings.Default.MailHost;
             sc.Port = 587;
             sc.EnableSsl = true;
             sc.DeliveryMethod = SmtpDeliveryMethod.Network;
