@@ -39,17 +39,17 @@ stop_db() {
     for i in $(seq 40); do [ -f "$run/mariadb/pid" ] || break; sleep 0.5; done
 }
 
-# The mail-server stand-in: a certificate for DNS:localhost that Mono trusts, then stubs/mailserver.py,
-# which keeps each message it receives in .run/mail/messages.
+# The mail-server stand-in: a certificate for DNS:localhost, made once a machine and trusted by Mono,
+# then stubs/mailserver.py, which keeps each message it receives in .run/mail/messages.
 start_mail() {
-    local dir=$run/mail
-    mkdir -p "$dir"
-    if [ ! -f "$dir/cert.pem" ]; then
+    local dir=$run/mail certs=$HOME/.local/share/evaporate-mail
+    mkdir -p "$dir" "$certs"
+    if [ ! -f "$certs/cert.pem" ]; then
         openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
-            -keyout "$dir/key.pem" -out "$dir/cert.pem" 2>/dev/null
-        cert-sync --user "$dir/cert.pem" >/dev/null
+            -keyout "$certs/key.pem" -out "$certs/cert.pem" 2>/dev/null
     fi
-    /usr/bin/python3 "$root/stubs/mailserver.py" "$dir/messages" "$dir/cert.pem" "$dir/key.pem" >"$dir/log" 2>&1 &
+    cert-sync --user "$certs/cert.pem" >/dev/null
+    /usr/bin/python3 "$root/stubs/mailserver.py" "$dir/messages" "$certs/cert.pem" "$certs/key.pem" >"$dir/log" 2>&1 &
     echo $! >"$dir/pid"
     for i in $(seq 40); do (echo >/dev/tcp/127.0.0.1/587) 2>/dev/null && break; sleep 0.25; done
     export EVAPORATE_MAIL_DIR=$dir/messages
