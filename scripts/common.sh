@@ -17,8 +17,10 @@ install_deps() {
     fi
 }
 
+# $1: the data folder's name under .run (the tests keep theirs apart from the program's)
 start_db() {
-    local dir=$run/mariadb
+    db=${1:-mariadb}
+    local dir=$run/$db
     mkdir -p "$dir"
     if [ ! -d "$dir/data/mysql" ]; then
         mariadb-install-db --no-defaults --user=root --datadir="$dir/data" --auth-root-authentication-method=socket >"$dir/install.log"
@@ -35,8 +37,9 @@ SQL
 }
 
 stop_db() {
-    [ -f "$run/mariadb/pid" ] && kill "$(cat "$run/mariadb/pid")" 2>/dev/null
-    for i in $(seq 40); do [ -f "$run/mariadb/pid" ] || break; sleep 0.5; done
+    local pid=$run/${db:-mariadb}/pid
+    [ -f "$pid" ] && kill "$(cat "$pid")" 2>/dev/null
+    for i in $(seq 40); do [ -f "$pid" ] || break; sleep 0.5; done
 }
 
 # The mail-server stand-in: a certificate for DNS:localhost, made once a machine and trusted by Mono,

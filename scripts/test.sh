@@ -5,7 +5,7 @@ set -e
 . "$(dirname "$0")/common.sh"
 install_deps
 trap 'stop_db; stop_mail' EXIT
-start_db
+start_db mariadb-test
 start_mail
 cd "$root"
 xvfb-run -a -s "-screen 0 1600x1000x24" env MONO_IOMAP=all dotnet test tests/Evaporate.Tests/Evaporate.Tests.csproj -nologo "$@"

@@ -13,7 +13,7 @@ namespace AboutDialog
         {
             Label infoLabel = new Label();
             Button okButton = new Button();
-            infoLabel.Text = "蒸发器设计计算\n版本 " + Application.ProductVersion;
+            infoLabel.Text = "蒸发器设计计算\n版本 " + typeof(AboutForm).Assembly.GetName().Version;
             infoLabel.Location = new Point(20, 20);
             infoLabel.Size = new Size(300, 60);
             okButton.Text = "确定";
