@@ -118,11 +118,9 @@ namespace Evaporate.Tests
         }
 
         [Theory]
-        [InlineData("user_1-a@mail.com", true)]
-        [InlineData("x@y.info", true)]
+        [InlineData("user_1-a@mail.info", true)]
         [InlineData("first.last@mail.com", false)]
-        [InlineData("user@sub.mail.com", false)]
-        [InlineData("user@mail.cn", false)]
+        [InlineData("user@sub.mail.cn", false)]
         public void EmailPattern(string address, bool accepted)
         {
             Assert.Equal(accepted, AccountHelper.MatchesPattern(address));

@@ -22,6 +22,16 @@ namespace Evaporate.Tests
             return main;
         }
 
+        /// <summary>A window with feed, feed concentration and the third field given.</summary>
+        private static MainForm MassBalance(string thirdBox, string third)
+        {
+            var main = Blank();
+            Ui.Type(main, "T_mc3", "1000");
+            Ui.Type(main, "T_tc3", "0.1");
+            Ui.Type(main, thirdBox, third);
+            return main;
+        }
+
         private static void AssertFinite(MainForm main, params string[] boxes)
         {
             foreach (string box in boxes)
@@ -33,10 +43,7 @@ namespace Evaporate.Tests
         [Fact]
         public void MassBalanceWithThreeFieldsSolvesForTheMissingPair()
         {
-            var main = Blank();
-            Ui.Type(main, "T_mc3", "1000");
-            Ui.Type(main, "T_tc3", "0.1");
-            Ui.Type(main, "T_mq3", "600");
+            var main = MassBalance("T_mq3", "600");
             Assert.Empty(Ui.Answering(() => Ui.Click(main, "button1")));
             Assert.Equal("400", Ui.Text(main, "T_mg3"));
             Assert.Equal("0.25", Ui.Text(main, "T_te3"));
@@ -46,10 +53,7 @@ namespace Evaporate.Tests
         [Fact]
         public void MassBalanceWithAllFieldsAsksAndRunsTheStoredModeSolver()
         {
-            var main = Blank();
-            Ui.Type(main, "T_mc3", "1000");
-            Ui.Type(main, "T_tc3", "0.1");
-            Ui.Type(main, "T_te3", "0.25");
+            var main = MassBalance("T_te3", "0.25");
             Ui.Call(main, "OnCalculateClicked");
             Assert.Equal("400", Ui.Text(main, "T_mg3"));
             Assert.Equal("600", Ui.Text(main, "T_mq3"));
@@ -68,10 +72,7 @@ namespace Evaporate.Tests
         [Fact]
         public void BlankFieldEntersAsZeroNotAsItsOldValue()
         {
-            var main = Blank();
-            Ui.Type(main, "T_mc3", "1000");
-            Ui.Type(main, "T_tc3", "0.1");
-            Ui.Type(main, "T_mq3", "600");
+            var main = MassBalance("T_mq3", "600");
             Ui.Call(main, "OnCalculateClicked");
             Ui.Type(main, "T_tc3", "");
             var shown = Ui.Answering(DialogResult.Yes, () => Ui.Call(main, "OnCalculateClicked"));

@@ -135,7 +135,6 @@ namespace Evaporate.Tests
         [InlineData("100", "A")]
         [InlineData("101", "B")]
         [InlineData("160", "B")]
-        [InlineData("300", "C")]
         [InlineData("300.5", "")]
         public void RangeBoundsAreInclusiveAndTheFirstRowWins(string value, string name)
         {

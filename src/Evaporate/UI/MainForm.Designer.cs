@@ -1197,18 +1197,18 @@ namespace Evaporate.UI
             this.button6.Text = "载入结果";
             this.button6.Click += new EventHandler(this.ApplyFlagStep);
             this.AddRow(this.chartLayout, "", this.button6);
-            this.tState3.Width = 520;
             this.AddRow(this.chartLayout, "提示", this.tState3);
-            this.T_zrqpbsj1.Width = 520;
+            this.tState3.Width = 520;
             this.AddRow(this.chartLayout, "预计结果", this.T_zrqpbsj1);
-            this.T_mystate2.Width = 520;
+            this.T_zrqpbsj1.Width = 520;
             this.AddRow(this.chartLayout, "点火", this.T_mystate2);
-            this.T_jldqys1.Width = 520;
+            this.T_mystate2.Width = 520;
             this.AddRow(this.chartLayout, "计算值", this.T_jldqys1);
-            this.T_ydw.Width = 520;
+            this.T_jldqys1.Width = 520;
             this.AddRow(this.chartLayout, "阻尼率", this.T_ydw);
-            this.tbtips3.Width = 520;
+            this.T_ydw.Width = 520;
             this.AddRow(this.chartLayout, "提示", this.tbtips3);
+            this.tbtips3.Width = 520;
             this.AddGroups(this.parametersTab, this.balanceLayout, this.chartLayout);
             // 
             // chartTab
@@ -1235,8 +1235,8 @@ namespace Evaporate.UI
             this.AddRow(this.gridLayout, "比值", this.label44);
             this.AddRow(this.gridLayout, "结果 [3]", this.textBox15);
             this.AddRow(this.gridLayout, "结果 [4]", this.textBox14);
-            this.textBox16.Width = 520;
             this.AddRow(this.gridLayout, "说明 [5]", this.textBox16);
+            this.textBox16.Width = 520;
             this.AddGroups(this.chartTab, this.thermalLayout, this.gridLayout);
             // 
             // costTab
@@ -1449,20 +1449,20 @@ namespace Evaporate.UI
             this.AddRow(this.pressureLayout, "分段 6", this.ResultCell1Box);
             this.AddRow(this.pressureLayout, "分段 6", this.ResultCell2Box);
             this.AddRow(this.pressureLayout, "分段 6", this.ResultCell3Box);
-            this.CombinedSummaryLeftBox.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.CombinedSummaryLeftBox);
-            this.SummaryLine1Box.Width = 520;
+            this.CombinedSummaryLeftBox.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.SummaryLine1Box);
-            this.InputPairSummaryBox.Width = 520;
+            this.SummaryLine1Box.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.InputPairSummaryBox);
-            this.SummaryLine2Box.Width = 520;
+            this.InputPairSummaryBox.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.SummaryLine2Box);
-            this.SummaryLine5Box.Width = 520;
+            this.SummaryLine2Box.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.SummaryLine5Box);
-            this.SummaryLine3Box.Width = 520;
+            this.SummaryLine5Box.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.SummaryLine3Box);
-            this.CombinedSummaryBox.Width = 520;
+            this.SummaryLine3Box.Width = 520;
             this.AddRow(this.pressureLayout, "汇总", this.CombinedSummaryBox);
+            this.CombinedSummaryBox.Width = 520;
             this.AddGroups(this.gridTab, this.lossLayout, this.flowLayout, this.pressureLayout);
             // 
             // resultsTab
@@ -1480,8 +1480,8 @@ namespace Evaporate.UI
             this.AddRow(this.detailValuesLayout, "名称", this.textBox107);
             this.AddRow(this.detailValuesLayout, "价格", this.textBox108);
             this.AddRow(this.detailValuesLayout, "容量", this.textBox109);
-            this.textBox110.Width = 520;
             this.AddRow(this.detailValuesLayout, "说明", this.textBox110);
+            this.textBox110.Width = 520;
             this.button15.Text = "区间查询一";
             this.button15.Click += new EventHandler(this.OnRefreshSummaryClick);
             this.AddRow(this.detailValuesLayout, "", this.button15);
@@ -1489,8 +1489,8 @@ namespace Evaporate.UI
             this.AddRow(this.detailValuesLayout, "数值", this.textBox74);
             this.AddRow(this.detailValuesLayout, "名称", this.textBox75);
             this.AddRow(this.detailValuesLayout, "价格", this.textBox77);
-            this.textBox78.Width = 520;
             this.AddRow(this.detailValuesLayout, "说明", this.textBox78);
+            this.textBox78.Width = 520;
             this.button16.Text = "区间查询二";
             this.button16.Click += new EventHandler(this.OnRefreshContactClick);
             this.AddRow(this.detailValuesLayout, "", this.button16);
@@ -1498,8 +1498,8 @@ namespace Evaporate.UI
             this.AddRow(this.detailValuesLayout, "数值", this.textBox80);
             this.AddRow(this.detailValuesLayout, "名称", this.textBox81);
             this.AddRow(this.detailValuesLayout, "价格", this.textBox82);
-            this.textBox83.Width = 520;
             this.AddRow(this.detailValuesLayout, "说明", this.textBox83);
+            this.textBox83.Width = 520;
             this.SetUpLayout(this.optionsLayout, "电机功率");
             this.button17.Text = "计算电机";
             this.button17.Click += new EventHandler(this.OnRefreshAddressClick);
@@ -1515,8 +1515,8 @@ namespace Evaporate.UI
             this.AddRow(this.optionsLayout, "参数 [9]", this.edbkSec);
             this.AddRow(this.optionsLayout, "风量 [10]", this.edbkStatus);
             this.AddRow(this.optionsLayout, "电机功率 (kW) [11]", this.InputValueBox);
-            this.edbkTime2.Width = 520;
             this.AddRow(this.optionsLayout, "汇总", this.edbkTime2);
+            this.edbkTime2.Width = 520;
             this.SetUpLayout(this.materialLayout, "物料与化学品");
             this.MaterialSelector.TextChanged += new EventHandler(this.OnMaterialSelected);
             this.AddRow(this.materialLayout, "物料", this.MaterialSelector);
@@ -1677,7 +1677,7 @@ namespace Evaporate.UI
             }
             layout.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
             control.Anchor = AnchorStyles.Left;
-            if (control is TextBox && control.Width < 520)
+            if (control is TextBox)
                 control.Width = 150;
             layout.Controls.Add(control, 1, row);
         }
