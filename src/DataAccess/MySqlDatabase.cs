@@ -57,7 +57,8 @@ namespace DataAccess
         /// <summary>
         /// The caller owns the returned reader and must dispose it; CloseConnection ties the
         /// connection's lifetime to the reader, so disposing the reader also closes the connection.
-        /// Exceptions from Open or ExecuteReader propagate to the caller.
+        /// Exceptions from Open or ExecuteReader propagate to the caller; a failed ExecuteReader
+        /// closes the connection first.
         /// </summary>
         public MySqlDataReader ExecuteReader(string query, params MySqlParameter[] parameters)
         {
@@ -68,7 +69,15 @@ namespace DataAccess
             {
                 cmd.Parameters.Add(param);
             }
-            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                conn.Dispose();
+                throw;
+            }
         }
 
         /// <summary>

@@ -449,7 +449,8 @@ namespace EvaporationCalculations
                     // stored both as a number and as text for the range lookup.
                     PgSol[5] = Math.Round(Ay[1] * PgSol[2] / Ay[5] / PgSol[3] * 100 / PgSol[1], 1);
                     sjkTbl[5] = PgSol[5].ToString();
-                    PriceLookup.RangeLookup.FindByUpperLimit(sjkTbl);
+                    Results lookup = PriceLookup.RangeLookup.FindByUpperLimit(sjkTbl);
+                    if (!lookup.Success) throw new Exception(lookup.Message);
                     result.Success = true;
                     result.Message = "処理に成功しました。";
 
@@ -477,7 +478,8 @@ namespace EvaporationCalculations
                 // The blank-check order matches FormatRatio: a typed value is kept, otherwise
                 // Ay[2] is used. The Alt variant uses Ay[4].
                 if ((sjkTbl[2] == null || sjkTbl[2] == "")) sjkTbl[2] = Ay[2].ToString();
-                PriceLookup.RangeLookup.FindByRange(sjkTbl);
+                Results lookup = PriceLookup.RangeLookup.FindByRange(sjkTbl);
+                if (!lookup.Success) throw new Exception(lookup.Message);
                 result.Success = true;
                 result.Message = "処理に成功しました。";
 
@@ -506,7 +508,8 @@ namespace EvaporationCalculations
                 {
                     sjkTbl[2] = Ay[4].ToString();
                 }
-                PriceLookup.RangeLookup.FindByRange(sjkTbl);
+                Results lookup = PriceLookup.RangeLookup.FindByRange(sjkTbl);
+                if (!lookup.Success) throw new Exception(lookup.Message);
                 result.Success = true;
                 result.Message = "処理に成功しました。";
 
@@ -578,13 +581,12 @@ namespace EvaporationCalculations
             {
                 
 
-                // Adding 0.5 and then rounding bumps counts up. Note that Math.Round uses banker's
-                // rounding, so an exact 2.0 + 0.5 gives 2, not 3.
-                SAY[1] = Math.Round(Ay[1] / Ay[5] + 0.5, 0); //加熱管本数
+                // Counts are rounded up, so an exact 2.0 stays 2 and 2.1 gives 3.
+                SAY[1] = Math.Ceiling(Ay[1] / Ay[5]); //加熱管本数
                 SAY[2] = SaKa[3]; //缶体内径
-                SAY[3] = Math.Round(Ay[3] / Ay[7] + 0.5, 0); //加熱管長さ
-                SAY[4] = Math.Round(Ay[2] / 1000 + 0.5, 0);//伝熱表面積
-                SAY[5] = Math.Round(Ay[4] / 1000 + 0.5, 0);
+                SAY[3] = Math.Ceiling(Ay[3] / Ay[7]); //加熱管長さ
+                SAY[4] = Math.Ceiling(Ay[2] / 1000);//伝熱表面積
+                SAY[5] = Math.Ceiling(Ay[4] / 1000);
                 HydraulicCalculations.PipeCalculator.SelectFactorByAmount(Ay[2], ref SAY[6]);
                 HydraulicCalculations.PipeCalculator.ScaleSectionValues(SAY, ref infSlt);
                 // Slots 2 and 6 of infSlt are overwritten after ScaleSectionValues runs, so the
@@ -638,11 +640,10 @@ namespace EvaporationCalculations
                                                                                       "Models.[EKIONTAIJOUYOUYOU]"+
                                                                                       "FROM Models";
 
-                // ErrMsg is not checked. A failed query that does not throw still reports success,
-                // and Modo may be null.
                 DataAccess.MySqlDatabase mySQL1 = new DataAccess.MySqlDatabase("");
                 string ErrMsg;
                 Modo = mySQL1.QueryTableRaw(strSql, out ErrMsg);
+                if (ErrMsg != "") throw new Exception(ErrMsg);
 
                 result.Success = true;
                 result.Message = "処理に成功しました。";

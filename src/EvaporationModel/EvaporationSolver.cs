@@ -30,7 +30,8 @@ namespace EvaporationModel
             Value[25] = Value[25] / 100;//a4change
             Result[1] = EvaporatorTools.EvaporatorFormulas.LatentHeat(Value[15]);       //H1
             Result[2] = EvaporatorTools.EvaporatorFormulas.LatentHeat(Value[17]); //H1Dash（表蒸気のエンタルピー）
-            Result[3] = EvaporatorTools.EvaporatorFormulas.LatentHeat(Value[24]); //H4（棚段蒸気のエンタルピー）
+            // Value[24] takes Value[17] inside the loop, so H4 is the enthalpy at Value[17].
+            Result[3] = EvaporatorTools.EvaporatorFormulas.LatentHeat(Value[17]); //H4（棚段蒸気のエンタルピー）
             // At most 30 outer passes. If Value[8] never comes within 0.1 of Value[4], the last
             // estimate is returned without any signal.
             for (int i = 0; i < 30; i++)

@@ -36,6 +36,7 @@ namespace PriceLookup
                     DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
                     string error;
                     DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
+                    if (error != "") throw new Exception(error);
                     // A non-numeric data[5] throws a FormatException here, which the catch turns
                     // into Success = false.
                     double JiePrice = Convert.ToDouble(data[5]);
@@ -43,11 +44,9 @@ namespace PriceLookup
                     string pName;
                     string pPice;
                     string pSize;
-                    // The first row in table order whose pPice is at least the input wins. For an
-                    // input of 12 with rows priced 10, 15, 20, the row priced 15 is chosen.
-                    // Nothing sorts the rows, so the answer depends on the order the query
-                    // returns.
-                    foreach (DataRow dr in dt.Rows)
+                    // The lowest pPice that is at least the input wins. For an input of 12 with rows
+                    // priced 10, 20, 15, the row priced 15 is chosen.
+                    foreach (DataRow dr in dt.Select("", "pPice"))
                     {
                         num = Convert.ToDouble(dr["pPice"]);
                         if (JiePrice <= num)
@@ -90,6 +89,7 @@ namespace PriceLookup
                 DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
                 string error;
                 DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
+                if (error != "") throw new Exception(error);
 
                 string 易核数据 = data[2];
                 double value = Convert.ToDouble(易核数据);

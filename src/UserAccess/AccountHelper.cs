@@ -418,13 +418,13 @@ namespace UserAccess
             // the previous code, even if sending fails.
             VerificationCode = GenerateRandomCode(6);
 
-            MailMessage message = new MailMessage();
+            using MailMessage message = new MailMessage();
             message.From = new MailAddress("verify@mailer.example");
             message.To.Add(new MailAddress(mailto));
             message.Subject = "License验证码";
             message.Body = "验证码：" + VerificationCode + "\r\n--示例团队";
             message.Priority = MailPriority.High;
-            SmtpClient sc = new SmtpClient();
+            using SmtpClient sc = new SmtpClient();
             sc.Host = Evaporate.Properties.Settings.Default.MailHost;
             sc.Port = 587;
             sc.EnableSsl = true;

@@ -112,6 +112,12 @@ namespace Evaporate.Tests
                 "textBox26", "detailRangeBox8", "textBox50", "textBox70", "ldbkTime", "ResultValue7Box", "InputValue7Box",
                 "edbkStatus", "InputValueBox", "output7Box", "output5Box");
             Assert.Equal(19, ((System.Data.DataTable)Ui.Get<DataGridView>(main, "LLEbl8HEWY").DataSource).Rows.Count);
+
+            // slot 24 (shelf steam temperature) is taken from slot 17 inside the simulation
+            var other = Sample.Window();
+            Ui.Type(other, "T_wqys3", "500");
+            Ui.Answering(DialogResult.Yes, () => Ui.Click(other, "button3"));
+            Assert.Equal(Ui.Text(main, "T_myysjqsyhdr3"), Ui.Text(other, "T_myysjqsyhdr3"));
         }
 
         [Fact]

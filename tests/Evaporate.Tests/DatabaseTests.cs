@@ -87,15 +87,15 @@ namespace Evaporate.Tests
         }
 
         [Fact]
-        public void PriceLookupTakesTheFirstRowInTableOrderPricedAtLeastTheEfficiency()
+        public void PriceLookupTakesTheLowestPriceAtLeastTheEfficiency()
         {
             Prices(("A", 10, 0, 100), ("C", 20, 150, 300), ("B", 15, 101, 200));
             var main = Sample.Window();
             Ui.Type(main, "textBox103", "0.006");
             Ui.Type(main, "textBox105", "银胶");
             Ui.Click(main, "button14");
-            Assert.Equal(new[] { "12", "C", "20", "150" }, new[] { "textBox106", "textBox107", "textBox108", "textBox109" }.Select(b => Ui.Text(main, b)));
-            Assert.Equal("FrameCos = 内镜测试耗材 | 银胶 | 材料 : C | 价格 : 20 元/ g/ml 容量 : 150", Ui.Text(main, "textBox110"));
+            Assert.Equal(new[] { "12", "B", "15", "101" }, new[] { "textBox106", "textBox107", "textBox108", "textBox109" }.Select(b => Ui.Text(main, b)));
+            Assert.Equal("FrameCos = 内镜测试耗材 | 银胶 | 材料 : B | 价格 : 15 元/ g/ml 容量 : 101", Ui.Text(main, "textBox110"));
 
             Ui.Type(main, "textBox103", "1");
             Ui.Click(main, "button14");
@@ -113,6 +113,29 @@ namespace Evaporate.Tests
             Assert.False(RangeLookup.FindByUpperLimit(data).Success);
             data[2] = "abc";
             Assert.False(RangeLookup.FindByRange(data).Success);
+        }
+
+        [Fact]
+        public void LookupsOnAMissingPriceTableShowTheDatabaseError()
+        {
+            var main = Sample.Window();
+            Ui.Type(main, "textBox105", "银胶");
+            Ui.Type(main, "textBox74", "50");
+            Ui.Type(main, "textBox80", "50");
+            Assert.True(db.ExecuteCommand("RENAME TABLE testsetting TO testsetting_away").Success);
+            try
+            {
+                var shown = Ui.Answering(() =>
+                {
+                    foreach (string button in new[] { "button14", "button15", "button16" }) Ui.Click(main, button);
+                });
+                Assert.Equal(3, shown.Count);
+                Assert.All(shown, text => Assert.Matches("^数据库查询失败：.*testsetting", text));
+            }
+            finally
+            {
+                db.ExecuteCommand("RENAME TABLE testsetting_away TO testsetting");
+            }
         }
 
         [Fact]
@@ -189,6 +212,18 @@ namespace Evaporate.Tests
             Ui.Get<TabControl>(main, "mainTabs").SelectedIndex = 9;
             var table = (DataTable)Ui.Get<DataGridView>(main, "summaryGrid").DataSource;
             Assert.Equal(new object[] { "M-1", 1.5, 2.5 }, table.Rows.Cast<DataRow>().Single().ItemArray);
+
+            Ui.Get<TabControl>(main, "mainTabs").SelectedIndex = 0;
+            Assert.True(db.ExecuteCommand("RENAME TABLE Models TO Models_away").Success);
+            try
+            {
+                var shown = Ui.Answering(() => Ui.Get<TabControl>(main, "mainTabs").SelectedIndex = 9);
+                Assert.StartsWith("查询失败：", Assert.Single(shown));
+            }
+            finally
+            {
+                db.ExecuteCommand("RENAME TABLE Models_away TO Models");
+            }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Evaporate.BLL
             try
             {
                 //指定文件夹对话框
-                FolderBrowserDialog fbd = new FolderBrowserDialog();
+                using FolderBrowserDialog fbd = new FolderBrowserDialog();
                 fbd.SelectedPath = @"D:\";
                 DialogResult dr = fbd.ShowDialog();
                 if (dr == DialogResult.OK)

@@ -22,16 +22,15 @@ namespace Evaporate.Common
             set { _Type = value; }
         }
         /// <summary>
-        /// The shape is painted after base.OnPaint, so it covers any label text. Only the brush is
-        /// disposed here; pen and gp are not.
+        /// The shape is painted after base.OnPaint, so it covers any label text.
         /// </summary>
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
         {
             base.OnPaint(e);
             System.Drawing.Graphics g = e.Graphics;
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(this.ForeColor);
-            System.Drawing.Pen pen = new System.Drawing.Pen(brush, 1);
-            System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
+            using System.Drawing.Pen pen = new System.Drawing.Pen(brush, 1);
+            using System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
             System.Collections.Generic.List<System.Drawing.PointF> ptfs = new System.Collections.Generic.List<System.Drawing.PointF>();
 
             switch (Type)

@@ -191,7 +191,9 @@ namespace Evaporate.UI
         private void combobox_select_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Each label must match both a combo item and a resource name exactly; an unmatched
-            // text leaves the previous diagram in place instead of clearing it.
+            // text leaves the previous diagram in place instead of clearing it. A replaced diagram
+            // is disposed.
+            Image previous = pictureBox_select.Image;
             if (combobox_select.Text == "一级MVR蒸发结晶")
                 pictureBox_select.Image = Resources.一级MVR蒸发结晶;
             else if (combobox_select.Text == "一级MVR蒸发浓缩")
@@ -240,6 +242,7 @@ namespace Evaporate.UI
                 pictureBox_select.Image = Resources.三效错流蒸发结晶;
             else if (combobox_select.Text == "三效错流蒸发浓缩")
                 pictureBox_select.Image = Resources.三效错流蒸发浓缩;
+            if (pictureBox_select.Image != previous) previous?.Dispose();
         }
 
         #region 加载配色

@@ -89,6 +89,9 @@ namespace Evaporate.UI
             LLEbl8HEWY.BackgroundColor = themeColor;
         }
 
+        // The result grid's fonts, made once and set again on every visit.
+        private readonly Font resultCellFont = new Font("Arial", 12), resultHeaderFont = new Font("Arial", 14);
+
         /// <summary>
         /// 计算并显示结果
         /// </summary>
@@ -279,8 +282,8 @@ namespace Evaporate.UI
                 //显示计算结果
                 LLEbl8HEWY.DataSource = dataTable;
 
-                LLEbl8HEWY.DefaultCellStyle.Font = new Font("Arial", 12);
-                LLEbl8HEWY.ColumnHeadersDefaultCellStyle.Font = new Font("Arial", 14);
+                LLEbl8HEWY.DefaultCellStyle.Font = resultCellFont;
+                LLEbl8HEWY.ColumnHeadersDefaultCellStyle.Font = resultHeaderFont;
 
                 // These indexes rely on the grid generating its columns from the DataTable in the
                 // order they were added above.

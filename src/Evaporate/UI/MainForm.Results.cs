@@ -147,10 +147,10 @@ namespace Evaporate.UI
                     textBox27.Text = dataSeriesD[23].ToString();
                     textBox26.Text = dataSeriesD[24].ToString();
                     textBox23.Text = dataSeriesD[25].ToString();
-                    // Element 17 appears twice, as the first part of the range and again in the
-                    // brackets; elements 18 and 19 fill the rest.
+                    // The range reads 25-18-19 and ends with element 17 in brackets, as in the
+                    // sibling panels.
                     label13.Text = "数量：" + dataSeriesD[15].ToString() + "条，保留一定时间内数据：" + dataSeriesD[24].ToString()
-                        + "天，时间范围：" + dataSeriesD[17].ToString() + "-" + dataSeriesD[18].ToString() + "-" + dataSeriesD[19].ToString() + "（"
+                        + "天，时间范围：" + dataSeriesD[25].ToString() + "-" + dataSeriesD[18].ToString() + "-" + dataSeriesD[19].ToString() + "（"
                         + dataSeriesD[17].ToString() + "）";
                 }
             }
@@ -179,8 +179,7 @@ namespace Evaporate.UI
                 detailTextBox8.Text = numbers30B[13].ToString();
                 detailTextBox9.Text = numbers30B[14].ToString();
                 detailTextBox10.Text = numbers30B[15].ToString();
-                // This follows the same mode rule as RefreshStatusPanel, but the range text below
-                // opens with element 25 where that method opens with element 17.
+                // This follows the same mode rule and range text as RefreshStatusPanel.
                 if (detailModeBox.Text == "按时间段删除")
                 {
                     detailRangeBox1.Text = "";
@@ -341,7 +340,8 @@ namespace Evaporate.UI
                 ReadInputValues();
 
                 // Only elements 5 to 9 of texts10A are shown; the rest are left as they are.
-                CalculationService.ComputeEfficiency(inputValues, dataSeriesF, texts10A);
+                var lookup = CalculationService.ComputeEfficiency(inputValues, dataSeriesF, texts10A);
+                if (!lookup.Success) throw new System.Exception(lookup.Message);
                 textBox106.Text = texts10A[5];
                 textBox107.Text = texts10A[6];
                 textBox108.Text = texts10A[7];
@@ -362,7 +362,8 @@ namespace Evaporate.UI
             try
             {
                 ReadInputValues();
-                CalculationService.ExportTextReport(inputValues, texts10B);
+                var lookup = CalculationService.ExportTextReport(inputValues, texts10B);
+                if (!lookup.Success) throw new System.Exception(lookup.Message);
                 textBox72.Text = texts10B[1].ToString();
                 textBox74.Text = texts10B[2].ToString();
                 textBox75.Text = texts10B[3].ToString();
@@ -383,7 +384,8 @@ namespace Evaporate.UI
             try
             {
                 ReadInputValues();
-                CalculationService.ExportTextReportAlt(inputValues, texts10C);
+                var lookup = CalculationService.ExportTextReportAlt(inputValues, texts10C);
+                if (!lookup.Success) throw new System.Exception(lookup.Message);
                 textBox79.Text = texts10C[1];
                 textBox80.Text = texts10C[2];
                 textBox81.Text = texts10C[3];
