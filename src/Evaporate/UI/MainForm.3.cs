@@ -188,7 +188,7 @@ namespace Evaporate.UI
         private void OnMaterialSelected(object e, EventArgs n)
         {
             MaterialRow[0] = MaterialSelector.Text;
-            QiNacZqIlQ5sSRPU0c.BfjIp8yCy9ran7gviW.MaterialQuality(MaterialRow);
+            MaterialLookup.QualityLookup.MaterialQuality(MaterialRow);
             MaterialValue1Box.Text = MaterialRow[1];
             MaterialValue2Box.Text = MaterialRow[2];
             MaterialValue3Box.Text = MaterialRow[3];
@@ -204,8 +204,8 @@ namespace Evaporate.UI
             object e, EventArgs n)
         {
             PropertyRow[0] = PropertySelector.Text;
-            QiNacZqIlQ5sSRPU0c.BfjIp8yCy9ran7gviW
-                .rO2GSbl35v(PropertyRow);
+            MaterialLookup.QualityLookup
+                .PropertyQuality(PropertyRow);
             PropertyValue1Box.Text =
                 PropertyRow[1];
             PropertyValue2Box.Text =
@@ -252,8 +252,8 @@ namespace Evaporate.UI
             ChemicalRow[0] = ChemicalSelector.Text;
             // The same array is passed for all three arguments, so whatever the call writes into
             // any of them lands in ChemicalRow.
-            QiNacZqIlQ5sSRPU0c.BfjIp8yCy9ran7gviW
-                .DYLGvr4Md0(ChemicalRow, ChemicalRow, ChemicalRow);
+            MaterialLookup.QualityLookup
+                .ChemicalQuality(ChemicalRow, ChemicalRow, ChemicalRow);
             ChemicalValue1Box.Text =
                 ChemicalRow[1];
             ChemicalValue2Box.Text =
@@ -270,8 +270,8 @@ namespace Evaporate.UI
         private void OnProcessSelected(object e, EventArgs n)
         {
             ProcessRow[0] = ProcessSelector.Text;
-            QiNacZqIlQ5sSRPU0c.BfjIp8yCy9ran7gviW
-                .si7GmB1PRX(ProcessRow);
+            MaterialLookup.QualityLookup
+                .ProcessQuality(ProcessRow);
             ProcessValue1Box.Text =
                 ProcessRow[1];
             ProcessValue2Box.Text =

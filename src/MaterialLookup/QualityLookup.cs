@@ -2,31 +2,31 @@ using System;
 using Evaporate.Entity;
 using MySql.Data.MySqlClient;
 
-namespace QiNacZqIlQ5sSRPU0c
+namespace MaterialLookup
 {
     /// <summary>
     /// 物料、物性、化学品、工艺参数查询：slot 0 holds the name; the columns after the name of the
     /// matching row of that kind's table fill slots 1 onward, and every slot from 1 is blank when
     /// no row matches.
     /// </summary>
-    internal static class BfjIp8yCy9ran7gviW
+    internal static class QualityLookup
     {
         public static Results MaterialQuality(string[] row)
         {
             return Fill("material", row[0], row);
         }
 
-        public static Results rO2GSbl35v(string[] row)
+        public static Results PropertyQuality(string[] row)
         {
             return Fill("property", row[0], row);
         }
 
-        public static Results DYLGvr4Md0(string[] row, string[] unitRow, string[] noteRow)
+        public static Results ChemicalQuality(string[] row, string[] unitRow, string[] noteRow)
         {
             return Fill("chemical", row[0], row, unitRow, noteRow);
         }
 
-        public static Results si7GmB1PRX(string[] row)
+        public static Results ProcessQuality(string[] row)
         {
             return Fill("process", row[0], row);
         }
