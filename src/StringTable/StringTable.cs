@@ -10,10 +10,5 @@ namespace StringTable
         {
             return id.ToString();
         }
-
-        public static string FOqw6V7xTU(int id)
-        {
-            return GetString(id);
-        }
     }
 }

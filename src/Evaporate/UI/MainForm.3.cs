@@ -167,13 +167,13 @@ namespace Evaporate.UI
                     InputValue6Box.Text + "/" + FormattedValues[6] +
                     "/" + ResultCell2Box.Text +
                     "/" + ResultCell3Box.Text +
-                    StringTable.StringTable.FOqw6V7xTU(10772);
+                    StringTable.StringTable.GetString(10772);
                 CombinedSummaryBox.Text = "E = " +
                     SummaryDetail1Box.Text + ", A = " +
                     InputValue7Box.Text + ", Z = " +
                     SummaryDetail3Box.Text +
                     "/" + SummaryDetail4Box.Text +
-                    StringTable.StringTable.FOqw6V7xTU(10772);
+                    StringTable.StringTable.GetString(10772);
             }
             catch (Exception ex)
             {
