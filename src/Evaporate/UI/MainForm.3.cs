@@ -14,7 +14,7 @@ namespace Evaporate.UI
             {
                 // This runs before the input box is parsed and before the calculation, since the
                 // calculation reads the shared arrays.
-                v24qGGgOf();
+                ReadAllInputs();
                 // TryParse writes 0 into slot 7 when the box text does not parse, so the
                 // calculation runs with zero instead of stopping.
                 double.TryParse(InputValueBox.Text, out InputValues[7]);
@@ -102,7 +102,7 @@ namespace Evaporate.UI
         {
             try
             {
-                v24qGGgOf();
+                ReadAllInputs();
                 // Index 0 is skipped here as in the display code, which only reads from index 1,
                 // so FormattedValues must be at least as long as InputValues.
                 for (int i = 1; i < InputValues.Length; i++)

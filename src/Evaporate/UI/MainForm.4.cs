@@ -99,7 +99,7 @@ namespace Evaporate.UI
         {
             try
             {
-                v24qGGgOf();
+                ReadAllInputs();
                 // 计算结果
                 CalculationService.ComputeTotals(inputValues, dataSeriesB, dataSeriesC, jw9YDARBES, InputValues, ResultValues, dataSeriesF, dataSeriesG, dataSeriesD, dataSeriesE, numbers15A, numbers15B, numbers15C);
 
@@ -333,7 +333,7 @@ namespace Evaporate.UI
 
                 else if (mainTabs.SelectedIndex == 9)
                 {
-                    IXRibfAnE();
+                    ShowModelsTable();
                 }
                 else if (mainTabs.SelectedIndex == 10)
                 {

@@ -87,7 +87,7 @@ namespace Evaporate.UI
         /// <summary>
         /// 读取全部输入，包括泵与风机页和汇总页
         /// </summary>
-        private void v24qGGgOf()
+        private void ReadAllInputs()
         {
             ReadInputValues();
             ReadBoxes(texts8D, textBox111, textBox112, textBox113, textBox114, textBox115, textBox116);
@@ -109,7 +109,7 @@ namespace Evaporate.UI
         /// <summary>
         /// 显示Models表
         /// </summary>
-        private void IXRibfAnE()
+        private void ShowModelsTable()
         {
             DataTable models;
             Results results = CalculationService.LoadDataTable(out models);
