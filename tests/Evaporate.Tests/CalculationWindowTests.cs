@@ -111,7 +111,7 @@ namespace Evaporate.Tests
             AssertFinite(main, "T_pjgf3", "T_myysjqsyhdr3", "seriesCBox2", "seriesCBox10", "T_zrqpbsj", "T_jldqys", "BiZhi", "label10",
                 "textBox26", "detailRangeBox8", "textBox50", "textBox70", "ldbkTime", "ResultValue7Box", "InputValue7Box",
                 "edbkStatus", "InputValueBox", "output7Box", "output5Box");
-            Assert.Equal(19, ((System.Data.DataTable)Ui.Get<DataGridView>(main, "LLEbl8HEWY").DataSource).Rows.Count);
+            Assert.Equal(19, ((System.Data.DataTable)Ui.Get<DataGridView>(main, "totalsGrid").DataSource).Rows.Count);
 
             // slot 24 (shelf steam temperature) is taken from slot 17 inside the simulation
             var other = Sample.Window();
@@ -224,7 +224,7 @@ namespace Evaporate.Tests
             var tabs = Ui.Get<TabControl>(main, "mainTabs");
             tabs.SelectedIndex = 10;
             Assert.Equal("75", Ui.Text(main, "output6Box"));
-            Assert.Equal(19, Ui.Get<DataGridView>(main, "LLEbl8HEWY").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.Equal(19, Ui.Get<DataGridView>(main, "totalsGrid").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
             tabs.SelectedIndex = 0;
             tabs.SelectedIndex = 10;
             Assert.Equal("75", Ui.Text(main, "output6Box"));
@@ -239,7 +239,7 @@ namespace Evaporate.Tests
             Ui.Call(main, "LoadThemeColor");
             Ui.Click(main, "toolStripMenuItem2");
             Assert.Equal(Color.LightGreen, Ui.Get<TableLayoutPanel>(main, "lossLayout").BackColor);
-            Assert.Equal(Color.LightGreen, Ui.Get<DataGridView>(main, "LLEbl8HEWY").BackgroundColor);
+            Assert.Equal(Color.LightGreen, Ui.Get<DataGridView>(main, "totalsGrid").BackgroundColor);
         }
 
         [Fact]

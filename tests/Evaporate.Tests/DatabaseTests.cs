@@ -188,9 +188,9 @@ namespace Evaporate.Tests
 
         [Theory]
         [InlineData("material", "MaterialSelector", "MaterialValue12Box", 12)]
-        [InlineData("property", "PropertySelector", "MuFMeseP68", 13)]
+        [InlineData("property", "PropertySelector", "PropertyValue13Box", 13)]
         [InlineData("chemical", "ChemicalSelector", "ChemicalValue6Box", 6)]
-        [InlineData("process", "ProcessSelector", "rLIUIZ7LLj", 4)]
+        [InlineData("process", "ProcessSelector", "ProcessValue4Box", 4)]
         public void SelectorsFillTheirBoxesFromTheTypedName(string table, string selector, string box, int slot)
         {
             Reset(table);

@@ -40,7 +40,7 @@ namespace Evaporate.Tests
             { "textBox102", "1" }, { "textBox103", "2" }, { "textBox104", "1" }, { "textBox105", "GLUE" }, { "edbkTime", "10" },
             // 汇总
             { "textBox117", "1" }, { "textBox118", "1" }, { "textBox119", "1" }, { "textBox120", "1" }, { "textBox121", "1" },
-            { "textBox122", "1" }, { "textBox123", "1" }, { "Iveh1XgFra", "25" }, { "output5ResultBox", "100" }, { "output3Box", "10" }, { "EToba9XwiB", "5" },
+            { "textBox122", "1" }, { "textBox123", "1" }, { "q1Box", "25" }, { "output5ResultBox", "100" }, { "output3Box", "10" }, { "output4Box", "5" },
         };
 
         /// <summary>A calculation window with the sample typed in; loaded, 全部计算 has been pressed.</summary>

@@ -80,7 +80,7 @@ namespace Evaporate.UI
                 // Result 7 and the input echoes are written unconditionally, unlike results 4 to
                 // 6, which depend on their input pairs.
                 ResultValue7Box.Text = ResultValues[7].ToString();
-                Y1rUN7CTVO.Text = InputValues[1].ToString();
+                InputValue1Box.Text = InputValues[1].ToString();
                 InputValue2Box.Text = InputValues[2].ToString();
                 InputValue3Box.Text = InputValues[3].ToString();
                 InputValue4Box.Text = InputValues[4].ToString();
@@ -112,8 +112,8 @@ namespace Evaporate.UI
                 CombinedSummaryLeftBox.Text = "Exact amount is ; " +
                     SummaryPrefixBox.Text + ", " +
                     SummaryMidBox.Text + "-0/" +
-                    Y1rUN7CTVO.Text + "/" + FormattedValues[1] +
-                    "/" + AwrUptoYs2.Text +
+                    InputValue1Box.Text + "/" + FormattedValues[1] +
+                    "/" + SummaryPrefixDetailBox.Text +
                     "/" + SummaryTailBox.Text + "-01";
                 SummaryLine1Box.Text = "Exact amount is ; " +
                     InputPairLeadBox.Text + ", " +
@@ -144,7 +144,7 @@ namespace Evaporate.UI
                     InputPairCheckBox.Text + "-0/" +
                     InputValue3Box.Text + "/" + FormattedValues[3] +
                     "/" + InputPair3DetailBox.Text +
-                    "/" + ht42Cimk02.Text + "-01";
+                    "/" + InputPair3DetailExtraBox.Text + "-01";
                 }
                 // These lines take the placeholder or fallback text that BengDJGL wrote into the
                 // result cells, so running BengDJGL first gives them the current state.
@@ -230,7 +230,7 @@ namespace Evaporate.UI
                 PropertyRow[11];
             PropertyValue12Box.Text =
                 PropertyRow[12];
-            MuFMeseP68.Text =
+            PropertyValue13Box.Text =
                 PropertyRow[13];
             PropertyValue14Box.Text =
                 PropertyRow[14];
@@ -278,7 +278,7 @@ namespace Evaporate.UI
                 ProcessRow[2];
             ProcessValue3Box.Text =
                 ProcessRow[3];
-            rLIUIZ7LLj.Text =
+            ProcessValue4Box.Text =
                 ProcessRow[4];
             ProcessValue5Box.Text =
                 ProcessRow[5];

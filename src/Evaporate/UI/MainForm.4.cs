@@ -59,7 +59,7 @@ namespace Evaporate.UI
             thermalLayout.BackColor = themeColor;
             gridLayout.BackColor = themeColor;
             scaleLayout.BackColor = themeColor;
-            rets3Zr7Wv.BackColor = themeColor;
+            areaRangeLayout.BackColor = themeColor;
             temperatureLayout.BackColor = themeColor;
             limitLayout.BackColor = themeColor;
             axisLayout.BackColor = themeColor;
@@ -86,7 +86,7 @@ namespace Evaporate.UI
             // DataGridView paints its empty area with BackgroundColor, not BackColor, so the grids
             // need this separate property.
             summaryGrid.BackgroundColor = themeColor;
-            LLEbl8HEWY.BackgroundColor = themeColor;
+            totalsGrid.BackgroundColor = themeColor;
         }
 
         // The result grid's fonts, made once and set again on every visit.
@@ -101,13 +101,13 @@ namespace Evaporate.UI
             {
                 ReadAllInputs();
                 // 计算结果
-                CalculationService.ComputeTotals(inputValues, dataSeriesB, dataSeriesC, jw9YDARBES, InputValues, ResultValues, dataSeriesF, dataSeriesG, dataSeriesD, dataSeriesE, numbers15A, numbers15B, numbers15C);
+                CalculationService.ComputeTotals(inputValues, dataSeriesB, dataSeriesC, HeatLossFactors, InputValues, ResultValues, dataSeriesF, dataSeriesG, dataSeriesD, dataSeriesE, numbers15A, numbers15B, numbers15C);
 
                 // Only indexes 1 and up are read, and index 0 of these arrays is never shown. The
                 // arrays must be long enough for the highest index used, or the catch reports the
                 // error.
                 output1ResultBox.Text = numbers15A[1].ToString();
-                noubEK6Kms.Text = numbers15A[2].ToString();
+                output2ResultBox.Text = numbers15A[2].ToString();
                 output3ResultBox.Text = numbers15A[3].ToString();
                 output4ResultBox.Text = numbers15A[4].ToString();
                 output5ResultBox.Text = numbers15A[5].ToString();
@@ -121,7 +121,7 @@ namespace Evaporate.UI
                 output1TertiaryBox.Text = numbers15C[1].ToString();
                 output2TertiaryBox.Text = numbers15C[2].ToString();
                 output3Box.Text = numbers15C[3].ToString();
-                EToba9XwiB.Text = numbers15C[4].ToString();
+                output4Box.Text = numbers15C[4].ToString();
                 output5Box.Text = numbers15C[5].ToString();
 
 
@@ -185,7 +185,7 @@ namespace Evaporate.UI
                 strTitles[i] += "Q1";
                 // The slot is still null here, so the value becomes a leading space followed by
                 // the box text.
-                strValues[i] = strValues[i] + " " + Iveh1XgFra.Text;
+                strValues[i] = strValues[i] + " " + q1Box.Text;
                 strUntils[i] += "C";
 
 
@@ -280,25 +280,25 @@ namespace Evaporate.UI
                     dataRow["备注"] = (Object)strNots[k];
                 }
                 //显示计算结果
-                LLEbl8HEWY.DataSource = dataTable;
+                totalsGrid.DataSource = dataTable;
 
-                LLEbl8HEWY.DefaultCellStyle.Font = resultCellFont;
-                LLEbl8HEWY.ColumnHeadersDefaultCellStyle.Font = resultHeaderFont;
+                totalsGrid.DefaultCellStyle.Font = resultCellFont;
+                totalsGrid.ColumnHeadersDefaultCellStyle.Font = resultHeaderFont;
 
                 // These indexes rely on the grid generating its columns from the DataTable in the
                 // order they were added above.
-                LLEbl8HEWY.Columns[0].Width = 100;
-                LLEbl8HEWY.Columns[1].Width = 200;
-                LLEbl8HEWY.Columns[2].Width = 120;
-                LLEbl8HEWY.Columns[3].Width = 100;
+                totalsGrid.Columns[0].Width = 100;
+                totalsGrid.Columns[1].Width = 200;
+                totalsGrid.Columns[2].Width = 120;
+                totalsGrid.Columns[3].Width = 100;
                 // The remark column takes whatever width the four fixed columns leave.
-                LLEbl8HEWY.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                totalsGrid.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
-                LLEbl8HEWY.Columns[0].HeaderText = "指标名称";
-                LLEbl8HEWY.Columns[1].HeaderText = "计算过程";
-                LLEbl8HEWY.Columns[2].HeaderText = "数值";
-                LLEbl8HEWY.Columns[3].HeaderText = "符号及单位";
-                LLEbl8HEWY.Columns[4].HeaderText = "备注";
+                totalsGrid.Columns[0].HeaderText = "指标名称";
+                totalsGrid.Columns[1].HeaderText = "计算过程";
+                totalsGrid.Columns[2].HeaderText = "数值";
+                totalsGrid.Columns[3].HeaderText = "符号及单位";
+                totalsGrid.Columns[4].HeaderText = "备注";
 
 
             }

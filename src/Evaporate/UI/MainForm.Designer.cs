@@ -49,7 +49,7 @@ namespace Evaporate.UI
         private double[] ParameterVectorB;
         private double[] ParameterVectorC;
         private double[] ParameterVectorD;
-        private double[] jw9YDARBES;
+        private double[] HeatLossFactors;
         private double[] numbers8G;
         private double[] ResultValues;
         private double[] InputValues;
@@ -245,7 +245,7 @@ namespace Evaporate.UI
         private TextBox textBox20;
         private TextBox textBox21;
         private TextBox textBox22;
-        private TableLayoutPanel rets3Zr7Wv;
+        private TableLayoutPanel areaRangeLayout;
         private TextBox textBox25;
         private TextBox textBox24;
         private TextBox textBox31;
@@ -358,12 +358,12 @@ namespace Evaporate.UI
         private TextBox textBox114;
         private TextBox textBox115;
         private TextBox textBox116;
-        private TextBox AwrUptoYs2;
+        private TextBox SummaryPrefixDetailBox;
         private TextBox SummaryTailBox;
         private TextBox SummaryDetail2Box;
         private TextBox SummaryDetail2ExtraBox;
         private TextBox InputPair3DetailBox;
-        private TextBox ht42Cimk02;
+        private TextBox InputPair3DetailExtraBox;
         private TextBox SummaryDetail3Box;
         private TextBox SummaryDetail4Box;
         private TableLayoutPanel flowLayout;
@@ -399,7 +399,7 @@ namespace Evaporate.UI
         private TextBox ResultValue5Box;
         private TextBox ResultValue6Box;
         private TextBox ResultValue7Box;
-        private TextBox Y1rUN7CTVO;
+        private TextBox InputValue1Box;
         private TextBox InputValue2Box;
         private TextBox InputValue3Box;
         private TextBox InputValue4Box;
@@ -493,7 +493,7 @@ namespace Evaporate.UI
         private TextBox PropertyValue10Box;
         private TextBox PropertyValue11Box;
         private TextBox PropertyValue12Box;
-        private TextBox MuFMeseP68;
+        private TextBox PropertyValue13Box;
         private TextBox PropertyValue14Box;
         private TextBox PropertyValue15Box;
         private TextBox PropertyValue16Box;
@@ -505,7 +505,7 @@ namespace Evaporate.UI
         private TextBox ProcessValue1Box;
         private TextBox ProcessValue2Box;
         private TextBox ProcessValue3Box;
-        private TextBox rLIUIZ7LLj;
+        private TextBox ProcessValue4Box;
         private TextBox ProcessValue5Box;
         private TextBox ProcessValue6Box;
         private TextBox ProcessValue7Box;
@@ -525,9 +525,9 @@ namespace Evaporate.UI
         private TextBox textBox121;
         private TextBox textBox122;
         private TextBox textBox123;
-        private TextBox Iveh1XgFra;
+        private TextBox q1Box;
         private TextBox output1ResultBox;
-        private TextBox noubEK6Kms;
+        private TextBox output2ResultBox;
         private TextBox output3ResultBox;
         private TextBox output4ResultBox;
         private TextBox output5ResultBox;
@@ -539,9 +539,9 @@ namespace Evaporate.UI
         private TextBox output1TertiaryBox;
         private TextBox output2TertiaryBox;
         private TextBox output3Box;
-        private TextBox EToba9XwiB;
+        private TextBox output4Box;
         private TextBox output5Box;
-        private DataGridView LLEbl8HEWY;
+        private DataGridView totalsGrid;
 
         /// <summary>
         /// Eleven pages: each group of boxes is a two-column table (caption, box) docked from the
@@ -719,7 +719,7 @@ namespace Evaporate.UI
             this.textBox20 = new TextBox();
             this.textBox21 = new TextBox();
             this.textBox22 = new TextBox();
-            this.rets3Zr7Wv = new TableLayoutPanel();
+            this.areaRangeLayout = new TableLayoutPanel();
             this.textBox25 = new TextBox();
             this.textBox24 = new TextBox();
             this.textBox31 = new TextBox();
@@ -832,12 +832,12 @@ namespace Evaporate.UI
             this.textBox114 = new TextBox();
             this.textBox115 = new TextBox();
             this.textBox116 = new TextBox();
-            this.AwrUptoYs2 = new TextBox();
+            this.SummaryPrefixDetailBox = new TextBox();
             this.SummaryTailBox = new TextBox();
             this.SummaryDetail2Box = new TextBox();
             this.SummaryDetail2ExtraBox = new TextBox();
             this.InputPair3DetailBox = new TextBox();
-            this.ht42Cimk02 = new TextBox();
+            this.InputPair3DetailExtraBox = new TextBox();
             this.SummaryDetail3Box = new TextBox();
             this.SummaryDetail4Box = new TextBox();
             this.flowLayout = new TableLayoutPanel();
@@ -873,7 +873,7 @@ namespace Evaporate.UI
             this.ResultValue5Box = new TextBox();
             this.ResultValue6Box = new TextBox();
             this.ResultValue7Box = new TextBox();
-            this.Y1rUN7CTVO = new TextBox();
+            this.InputValue1Box = new TextBox();
             this.InputValue2Box = new TextBox();
             this.InputValue3Box = new TextBox();
             this.InputValue4Box = new TextBox();
@@ -967,7 +967,7 @@ namespace Evaporate.UI
             this.PropertyValue10Box = new TextBox();
             this.PropertyValue11Box = new TextBox();
             this.PropertyValue12Box = new TextBox();
-            this.MuFMeseP68 = new TextBox();
+            this.PropertyValue13Box = new TextBox();
             this.PropertyValue14Box = new TextBox();
             this.PropertyValue15Box = new TextBox();
             this.PropertyValue16Box = new TextBox();
@@ -979,7 +979,7 @@ namespace Evaporate.UI
             this.ProcessValue1Box = new TextBox();
             this.ProcessValue2Box = new TextBox();
             this.ProcessValue3Box = new TextBox();
-            this.rLIUIZ7LLj = new TextBox();
+            this.ProcessValue4Box = new TextBox();
             this.ProcessValue5Box = new TextBox();
             this.ProcessValue6Box = new TextBox();
             this.ProcessValue7Box = new TextBox();
@@ -999,9 +999,9 @@ namespace Evaporate.UI
             this.textBox121 = new TextBox();
             this.textBox122 = new TextBox();
             this.textBox123 = new TextBox();
-            this.Iveh1XgFra = new TextBox();
+            this.q1Box = new TextBox();
             this.output1ResultBox = new TextBox();
-            this.noubEK6Kms = new TextBox();
+            this.output2ResultBox = new TextBox();
             this.output3ResultBox = new TextBox();
             this.output4ResultBox = new TextBox();
             this.output5ResultBox = new TextBox();
@@ -1013,13 +1013,13 @@ namespace Evaporate.UI
             this.output1TertiaryBox = new TextBox();
             this.output2TertiaryBox = new TextBox();
             this.output3Box = new TextBox();
-            this.EToba9XwiB = new TextBox();
+            this.output4Box = new TextBox();
             this.output5Box = new TextBox();
-            this.LLEbl8HEWY = new DataGridView();
+            this.totalsGrid = new DataGridView();
             this.menuStrip1.SuspendLayout();
             this.mainTabs.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.summaryGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.LLEbl8HEWY)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.totalsGrid)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip1
@@ -1260,17 +1260,17 @@ namespace Evaporate.UI
             this.AddRow(this.scaleLayout, "结果 [14]", this.textBox20);
             this.AddRow(this.scaleLayout, "结果 [15]", this.textBox21);
             this.AddRow(this.scaleLayout, "模式（按时间段删除）", this.textBox22);
-            this.SetUpLayout(this.rets3Zr7Wv, "面积结果（范围）");
-            this.AddRow(this.rets3Zr7Wv, "范围 [17]", this.textBox25);
-            this.AddRow(this.rets3Zr7Wv, "范围 [18]", this.textBox24);
-            this.AddRow(this.rets3Zr7Wv, "范围 [19]", this.textBox31);
-            this.AddRow(this.rets3Zr7Wv, "范围 [20]", this.textBox30);
-            this.AddRow(this.rets3Zr7Wv, "范围 [21]", this.textBox29);
-            this.AddRow(this.rets3Zr7Wv, "范围 [22]", this.textBox28);
-            this.AddRow(this.rets3Zr7Wv, "范围 [23]", this.textBox27);
-            this.AddRow(this.rets3Zr7Wv, "范围 [24]", this.textBox26);
-            this.AddRow(this.rets3Zr7Wv, "范围 [25]", this.textBox23);
-            this.AddRow(this.rets3Zr7Wv, "数量", this.label13);
+            this.SetUpLayout(this.areaRangeLayout, "面积结果（范围）");
+            this.AddRow(this.areaRangeLayout, "范围 [17]", this.textBox25);
+            this.AddRow(this.areaRangeLayout, "范围 [18]", this.textBox24);
+            this.AddRow(this.areaRangeLayout, "范围 [19]", this.textBox31);
+            this.AddRow(this.areaRangeLayout, "范围 [20]", this.textBox30);
+            this.AddRow(this.areaRangeLayout, "范围 [21]", this.textBox29);
+            this.AddRow(this.areaRangeLayout, "范围 [22]", this.textBox28);
+            this.AddRow(this.areaRangeLayout, "范围 [23]", this.textBox27);
+            this.AddRow(this.areaRangeLayout, "范围 [24]", this.textBox26);
+            this.AddRow(this.areaRangeLayout, "范围 [25]", this.textBox23);
+            this.AddRow(this.areaRangeLayout, "数量", this.label13);
             this.SetUpLayout(this.temperatureLayout, "三效结果");
             this.button9.Text = "刷新";
             this.button9.Click += new EventHandler(this.OnRefreshStatusClick);
@@ -1301,7 +1301,7 @@ namespace Evaporate.UI
             this.AddRow(this.limitLayout, "范围 [24]", this.detailRangeBox8);
             this.AddRow(this.limitLayout, "范围 [25]", this.detailRangeBox9);
             this.AddRow(this.limitLayout, "数量", this.detailCountLabel);
-            this.AddGroups(this.costTab, this.scaleLayout, this.rets3Zr7Wv, this.temperatureLayout, this.limitLayout);
+            this.AddGroups(this.costTab, this.scaleLayout, this.areaRangeLayout, this.temperatureLayout, this.limitLayout);
             // 
             // ratingTab
             // 
@@ -1392,12 +1392,12 @@ namespace Evaporate.UI
             this.AddRow(this.lossLayout, "换热轮数 [4]", this.textBox114);
             this.AddRow(this.lossLayout, "换热轮数 [5]", this.textBox115);
             this.AddRow(this.lossLayout, "换热轮数 [6]", this.textBox116);
-            this.AddRow(this.lossLayout, "备注", this.AwrUptoYs2);
+            this.AddRow(this.lossLayout, "备注", this.SummaryPrefixDetailBox);
             this.AddRow(this.lossLayout, "备注", this.SummaryTailBox);
             this.AddRow(this.lossLayout, "备注", this.SummaryDetail2Box);
             this.AddRow(this.lossLayout, "备注", this.SummaryDetail2ExtraBox);
             this.AddRow(this.lossLayout, "备注", this.InputPair3DetailBox);
-            this.AddRow(this.lossLayout, "备注", this.ht42Cimk02);
+            this.AddRow(this.lossLayout, "备注", this.InputPair3DetailExtraBox);
             this.AddRow(this.lossLayout, "备注", this.SummaryDetail3Box);
             this.AddRow(this.lossLayout, "备注", this.SummaryDetail4Box);
             this.SetUpLayout(this.flowLayout, "计算结果");
@@ -1433,7 +1433,7 @@ namespace Evaporate.UI
             this.AddRow(this.pressureLayout, "静压 [5]", this.ResultValue5Box);
             this.AddRow(this.pressureLayout, "静压 [6]", this.ResultValue6Box);
             this.AddRow(this.pressureLayout, "静压 [7]", this.ResultValue7Box);
-            this.AddRow(this.pressureLayout, "功率 [1]", this.Y1rUN7CTVO);
+            this.AddRow(this.pressureLayout, "功率 [1]", this.InputValue1Box);
             this.AddRow(this.pressureLayout, "功率 [2]", this.InputValue2Box);
             this.AddRow(this.pressureLayout, "功率 [3]", this.InputValue3Box);
             this.AddRow(this.pressureLayout, "功率 [4]", this.InputValue4Box);
@@ -1553,7 +1553,7 @@ namespace Evaporate.UI
             this.AddRow(this.propertyLayout, "物性 [10]", this.PropertyValue10Box);
             this.AddRow(this.propertyLayout, "物性 [11]", this.PropertyValue11Box);
             this.AddRow(this.propertyLayout, "物性 [12]", this.PropertyValue12Box);
-            this.AddRow(this.propertyLayout, "物性 [13]", this.MuFMeseP68);
+            this.AddRow(this.propertyLayout, "物性 [13]", this.PropertyValue13Box);
             this.AddRow(this.propertyLayout, "物性 [14]", this.PropertyValue14Box);
             this.AddRow(this.propertyLayout, "物性 [15]", this.PropertyValue15Box);
             this.AddRow(this.propertyLayout, "物性 [16]", this.PropertyValue16Box);
@@ -1566,7 +1566,7 @@ namespace Evaporate.UI
             this.AddRow(this.propertyLayout, "工艺 [1]", this.ProcessValue1Box);
             this.AddRow(this.propertyLayout, "工艺 [2]", this.ProcessValue2Box);
             this.AddRow(this.propertyLayout, "工艺 [3]", this.ProcessValue3Box);
-            this.AddRow(this.propertyLayout, "工艺 [4]", this.rLIUIZ7LLj);
+            this.AddRow(this.propertyLayout, "工艺 [4]", this.ProcessValue4Box);
             this.AddRow(this.propertyLayout, "工艺 [5]", this.ProcessValue5Box);
             this.AddRow(this.propertyLayout, "工艺 [6]", this.ProcessValue6Box);
             this.AddRow(this.propertyLayout, "工艺 [7]", this.ProcessValue7Box);
@@ -1588,9 +1588,9 @@ namespace Evaporate.UI
             // totalsTab
             // 
             this.totalsTab.Text = "汇总";
-            this.LLEbl8HEWY.Dock = DockStyle.Fill;
-            this.LLEbl8HEWY.ReadOnly = true;
-            this.totalsTab.Controls.Add(this.LLEbl8HEWY);
+            this.totalsGrid.Dock = DockStyle.Fill;
+            this.totalsGrid.ReadOnly = true;
+            this.totalsTab.Controls.Add(this.totalsGrid);
             this.SetUpLayout(this.totalsLayout, "汇总计算");
             this.AddRow(this.totalsLayout, "热损失系数 [1]", this.textBox117);
             this.AddRow(this.totalsLayout, "热损失系数 [2]", this.textBox118);
@@ -1599,9 +1599,9 @@ namespace Evaporate.UI
             this.AddRow(this.totalsLayout, "热损失系数 [5]", this.textBox121);
             this.AddRow(this.totalsLayout, "热损失系数 [6]", this.textBox122);
             this.AddRow(this.totalsLayout, "热损失系数 [7]", this.textBox123);
-            this.AddRow(this.totalsLayout, "Q1", this.Iveh1XgFra);
+            this.AddRow(this.totalsLayout, "Q1", this.q1Box);
             this.AddRow(this.totalsLayout, "放散热量 [1]", this.output1ResultBox);
-            this.AddRow(this.totalsLayout, "放散热量 [2]", this.noubEK6Kms);
+            this.AddRow(this.totalsLayout, "放散热量 [2]", this.output2ResultBox);
             this.AddRow(this.totalsLayout, "放散热量 [3]", this.output3ResultBox);
             this.AddRow(this.totalsLayout, "放散热量 [4]", this.output4ResultBox);
             this.AddRow(this.totalsLayout, "放散热量 [5]", this.output5ResultBox);
@@ -1613,7 +1613,7 @@ namespace Evaporate.UI
             this.AddRow(this.totalsLayout, "合计 [1]", this.output1TertiaryBox);
             this.AddRow(this.totalsLayout, "合计 [2]", this.output2TertiaryBox);
             this.AddRow(this.totalsLayout, "合计 [3]", this.output3Box);
-            this.AddRow(this.totalsLayout, "合计 [4]", this.EToba9XwiB);
+            this.AddRow(this.totalsLayout, "合计 [4]", this.output4Box);
             this.AddRow(this.totalsLayout, "合计 [5]", this.output5Box);
             this.AddGroups(this.totalsTab, this.totalsLayout);
             // 
@@ -1629,7 +1629,7 @@ namespace Evaporate.UI
             this.menuStrip1.PerformLayout();
             this.mainTabs.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.summaryGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.LLEbl8HEWY)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.totalsGrid)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -93,16 +93,16 @@ namespace Evaporate.UI
             ReadBoxes(texts8D, textBox111, textBox112, textBox113, textBox114, textBox115, textBox116);
             ParameterVectorC = StrArrConverter.ToDoubleArr(texts8D, "ParameterVectorC");
             ReadBoxes(texts8F, textBox117, textBox118, textBox119, textBox120, textBox121, textBox122, textBox123);
-            jw9YDARBES = StrArrConverter.ToDoubleArr(texts8F, "jw9YDARBES");
+            HeatLossFactors = StrArrConverter.ToDoubleArr(texts8F, "HeatLossFactors");
             ReadBoxes(texts8G, ResultValue1Box, ResultValue2ExtraBox, ResultValue3Box, ResultValue4Box, ResultValue5Box, ResultValue6Box, ResultValue7Box);
             ResultValues = StrArrConverter.ToDoubleArr(texts8G, "ResultValues");
-            ReadBoxes(texts8H, Y1rUN7CTVO, InputValue2Box, InputValue3Box, InputValue4Box, InputValue5Box, InputValue6Box, InputValue7Box);
+            ReadBoxes(texts8H, InputValue1Box, InputValue2Box, InputValue3Box, InputValue4Box, InputValue5Box, InputValue6Box, InputValue7Box);
             InputValues = StrArrConverter.ToDoubleArr(texts8H, "InputValues");
-            ReadBoxes(texts15A, output1ResultBox, noubEK6Kms, output3ResultBox, output4ResultBox, output5ResultBox, output6Box, output7Box, output8Box);
+            ReadBoxes(texts15A, output1ResultBox, output2ResultBox, output3ResultBox, output4ResultBox, output5ResultBox, output6Box, output7Box, output8Box);
             numbers15A = StrArrConverter.ToDoubleArr(texts15A, "numbers15A");
             ReadBoxes(texts15B, secondaryOutput1Box, secondaryOutput2Box);
             numbers15B = StrArrConverter.ToDoubleArr(texts15B, "numbers15B");
-            ReadBoxes(texts15C, output1TertiaryBox, output2TertiaryBox, output3Box, EToba9XwiB, output5Box);
+            ReadBoxes(texts15C, output1TertiaryBox, output2TertiaryBox, output3Box, output4Box, output5Box);
             numbers15C = StrArrConverter.ToDoubleArr(texts15C, "numbers15C");
         }
 

@@ -48,7 +48,7 @@ namespace Evaporate.UI
             ParameterVectorB = new double[8];
             ParameterVectorC = new double[8];
             ParameterVectorD = new double[8];
-            jw9YDARBES = new double[8];
+            HeatLossFactors = new double[8];
             numbers8G = new double[8];
             ResultValues = new double[8];
             InputValues = new double[8];
