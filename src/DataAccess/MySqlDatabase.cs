@@ -93,7 +93,7 @@ namespace DataAccess
             return string.Join(".", parts);
         }
 
-        public Results UpdateColumn(string table, string firstColumn, string secondColumn, string firstValue, string secondValue)
+        public Results InsertRow(string table, string firstColumn, string secondColumn, string firstValue, string secondValue)
         {   
             // Only table and column names are spliced into the text, always through
             // QuoteIdentifier; the two values travel as parameters.
@@ -231,14 +231,14 @@ namespace DataAccess
         /// <summary>
         /// Removes every row of the named table while keeping the table itself.
         /// </summary>
-        public Results ExecuteStatement(string name)
+        public Results ClearTable(string name)
         {
             string query = "DELETE FROM " + QuoteIdentifier(name);
             Results result = ExecuteCommand(query);
             return result;
         }
 
-        public Results AddColumn(string tableName, string columns)
+        public Results CreateTable(string tableName, string columns)
         {
             // The column definitions are inserted verbatim, e.g. "id INT, name TEXT", so they must
             // be valid MySQL column syntax.

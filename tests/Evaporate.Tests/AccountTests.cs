@@ -87,7 +87,7 @@ namespace Evaporate.Tests
         public void QuotaCheckRefusesWhatDoesNotMatch(string name, string password, string licence, string message)
         {
             var db = new MySqlDatabase("");
-            db.ExecuteStatement("zuser");
+            db.ClearTable("zuser");
             // the stored licence is never presented
             Assert.True(db.ExecuteCommand("INSERT INTO zuser VALUES ('zhao', 'pw', @licence, 'mac', 0)", new MySqlParameter("@licence", Guid.NewGuid().ToString())).Success);
             var user = new User { UserName = name, Code = licence };

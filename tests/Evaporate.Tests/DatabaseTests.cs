@@ -18,7 +18,7 @@ namespace Evaporate.Tests
 
         private void Reset(params string[] tables)
         {
-            foreach (string table in tables) Assert.True(db.ExecuteStatement(table).Success);
+            foreach (string table in tables) Assert.True(db.ClearTable(table).Success);
         }
 
         private void Insert(string sql, params object[] values) =>
@@ -45,7 +45,7 @@ namespace Evaporate.Tests
             Assert.Equal("pw3", li.GetNote());
             Assert.True(li.Id > 0);
 
-            Assert.True(db.UpdateColumn("login", "username", "keypass", "wang", "k3").Success);
+            Assert.True(db.InsertRow("login", "username", "keypass", "wang", "k3").Success);
             Assert.True(db.DeleteUser("login", "username", "zhang").Success);
             Assert.Equal(new[] { "li", "wang" }, db.GetAllUsers("login").Select(u => u.UserName));
         }
@@ -59,8 +59,8 @@ namespace Evaporate.Tests
             Assert.Equal(new[] { "Id", "UserName", "CheckBox", "Code", "email" },
                 db.QueryTable("User", out _).Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
-            Assert.True(db.AddColumn("extra", "id INT, name TEXT").Success);
-            var again = db.AddColumn("extra", "id INT, name TEXT");
+            Assert.True(db.CreateTable("extra", "id INT, name TEXT").Success);
+            var again = db.CreateTable("extra", "id INT, name TEXT");
             Assert.False(again.Success);
             Assert.StartsWith("Error: ", again.Message);
         }
@@ -79,7 +79,7 @@ namespace Evaporate.Tests
         public void AnUnreachableServerIsReportedNotThrown()
         {
             var away = new MySqlDatabase("Server=127.0.0.1;Port=1;Database=evaporate;Uid=evaporate;Pwd=evaporate");
-            var result = away.ExecuteStatement("login");
+            var result = away.ClearTable("login");
             Assert.False(result.Success);
             Assert.StartsWith("Error: ", result.Message);
             away.QueryTable("login", out string error);
