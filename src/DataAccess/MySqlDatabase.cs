@@ -98,14 +98,12 @@ namespace DataAccess
             // Only table and column names are spliced into the text, always through
             // QuoteIdentifier; the two values travel as parameters.
             string query = "INSERT INTO " + QuoteIdentifier(table) + " (" + QuoteIdentifier(firstColumn) + "," + QuoteIdentifier(secondColumn) + ") VALUES (@name,@keypass)";
-            Results result = ExecuteCommand(query, new MySqlParameter("@name", firstValue), new MySqlParameter("@keypass", secondValue)); 
-            return result;
+            return ExecuteCommand(query, new MySqlParameter("@name", firstValue), new MySqlParameter("@keypass", secondValue));
         }
         public Results InsertUser(string name, string email, string username, string password, string keypass, string type)
         {
             string query = "INSERT INTO login (name, email, username, password, keypass, type) VALUES (@name, @email, @username, @password, @keypass, @type)";
-            Results result = ExecuteCommand(query, new MySqlParameter("@name", name), new MySqlParameter("@email", email), new MySqlParameter("@username", username), new MySqlParameter("@password", password), new MySqlParameter("@keypass", keypass), new MySqlParameter("@type", type));
-            return result;
+            return ExecuteCommand(query, new MySqlParameter("@name", name), new MySqlParameter("@email", email), new MySqlParameter("@username", username), new MySqlParameter("@password", password), new MySqlParameter("@keypass", keypass), new MySqlParameter("@type", type));
         }
 
         public Results UpdateUser(string table, string firstColumn, string secondColumn, string keyColumn, string keyValue, string firstValue, string secondValue)
@@ -113,16 +111,14 @@ namespace DataAccess
             // The key value is bound to @username whatever column keyColumn names; every row
             // matching it is updated, not just one.
             string query = "UPDATE " + QuoteIdentifier(table) + " SET " + QuoteIdentifier(firstColumn) + " = @first, " + QuoteIdentifier(secondColumn) + " = @second WHERE " + QuoteIdentifier(keyColumn) + " = @username";
-            Results result = ExecuteCommand(query, new MySqlParameter("@first", firstValue), new MySqlParameter("@second", secondValue), new MySqlParameter("@username", keyValue));
-            return result;
+            return ExecuteCommand(query, new MySqlParameter("@first", firstValue), new MySqlParameter("@second", secondValue), new MySqlParameter("@username", keyValue));
         }
 
         public Evaporate.Entity.Results DeleteUser(string table, string column, string value)
         {
             // Deletes every row whose column equals the value; zero matches still reports Success.
             string query = "DELETE FROM " + QuoteIdentifier(table) + " WHERE " + QuoteIdentifier(column) + " = @username";
-            Evaporate.Entity.Results result = ExecuteCommand(query, new MySqlParameter("@username", value));
-            return result;
+            return ExecuteCommand(query, new MySqlParameter("@username", value));
         }
         
         /// <summary>
@@ -234,8 +230,7 @@ namespace DataAccess
         public Results ClearTable(string name)
         {
             string query = "DELETE FROM " + QuoteIdentifier(name);
-            Results result = ExecuteCommand(query);
-            return result;
+            return ExecuteCommand(query);
         }
 
         public Results CreateTable(string tableName, string columns)
@@ -243,8 +238,7 @@ namespace DataAccess
             // The column definitions are inserted verbatim, e.g. "id INT, name TEXT", so they must
             // be valid MySQL column syntax.
             string query = "CREATE TABLE " + QuoteIdentifier(tableName) + " (" + columns + ")";
-            Results result = ExecuteCommand(query);
-            return result;
+            return ExecuteCommand(query);
         }
 
         /// <summary>

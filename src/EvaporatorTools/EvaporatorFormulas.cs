@@ -44,8 +44,7 @@ namespace EvaporatorTools
         {
             // Math.Log with base 2.71828182 approximates the natural log. The exponential result
             // is divided by 1000 and rounded to 4 decimals.
-            double result = Math.Round(Math.Exp(73.649 + (-7258.2 / (273.15 + T)) - (7.3037 * Math.Log((273.15 + T), 2.71828182)) + 4.1653e-06 * Math.Pow((273.15 + T), 2)) / 1000, 4);
-            return result;
+            return Math.Round(Math.Exp(73.649 + (-7258.2 / (273.15 + T)) - (7.3037 * Math.Log((273.15 + T), 2.71828182)) + 4.1653e-06 * Math.Pow((273.15 + T), 2)) / 1000, 4);
         }
         /// <summary>
         /// 二次压力计算汽化潜热
@@ -54,8 +53,7 @@ namespace EvaporatorTools
         {
             // Cubic fit in T; CalculateFullDesign repeats these coefficients inline, so change
             // both together.
-            double result = Math.Round(-0.000004 * Math.Pow(T, 3) + 0.0003 * Math.Pow(T, 2) - 0.5784 * T + 597.47, 4);
-            return result;
+            return Math.Round(-0.000004 * Math.Pow(T, 3) + 0.0003 * Math.Pow(T, 2) - 0.5784 * T + 597.47, 4);
         }
 
         /// <summary>
@@ -66,8 +64,7 @@ namespace EvaporatorTools
         /// <returns>结果m3/h</returns>   
         public static double GasMoles(double Pa0, double T)
         {
-            double result = Math.Round((Pa0 * 18 / 8.314) / (273.15 + T), 4);
-            return result;
+            return Math.Round((Pa0 * 18 / 8.314) / (273.15 + T), 4);
         }
         /// <summary>
         /// 空气出口喉管直径计算
@@ -81,8 +78,7 @@ namespace EvaporatorTools
             // 11309.73336 is about 3600·π, turning an hourly flow into a per-second flow over the
             // area πd²/4. The diameter is rounded to 0.1 before the ×1000, so results come in
             // steps of 100, e.g. sqrt 0.0537 → 0.1 → 100.
-            double result = Math.Round(Math.Sqrt((4 * Q0) / (11309.73336 * VS * r)), 1) * 1000;
-            return result;
+            return Math.Round(Math.Sqrt((4 * Q0) / (11309.73336 * VS * r)), 1) * 1000;
         }
         /// <summary>
         /// 空气出口喉管直径计算
@@ -93,8 +89,7 @@ namespace EvaporatorTools
         public static double PipeDiameterByFlow(double Q0, double VS)
         {
             // Same as PipeDiameter without the density term, with the same 100-step rounding.
-            double result = Math.Round(Math.Sqrt((4 * Q0) / (11309.73336 * VS)), 1) * 1000;
-            return result;
+            return Math.Round(Math.Sqrt((4 * Q0) / (11309.73336 * VS)), 1) * 1000;
         }
         /// <summary>
         /// 空气出口工况下密度计算
@@ -105,8 +100,7 @@ namespace EvaporatorTools
         /// <returns> kg/m3 </returns>
         public static double TemperatureCoefficient(double M, double P, double T)
         {
-            double result = Math.Round((M * P) / (0.0038 * (273.15 + T) * (273.15 + T)), 4);
-            return result;
+            return Math.Round((M * P) / (0.0038 * (273.15 + T) * (273.15 + T)), 4);
         }
         /// <summary>
         /// 压力计算抽负压，气体分压

@@ -31,9 +31,8 @@ namespace PriceLookup
                 }
                 else
                 {
-                    string connStr = "";
                     string sql = "SELECT * FROM testsetting;";
-                    DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
+                    DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase("");
                     string error;
                     DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
                     if (error != "") throw new Exception(error);
@@ -41,9 +40,6 @@ namespace PriceLookup
                     // into Success = false.
                     double JiePrice = Convert.ToDouble(data[5]);
                     double num;
-                    string pName;
-                    string pPice;
-                    string pSize;
                     // The lowest pPice that is at least the input wins. For an input of 12 with rows
                     // priced 10, 20, 15, the row priced 15 is chosen.
                     foreach (DataRow dr in dt.Select("", "pPice"))
@@ -51,12 +47,9 @@ namespace PriceLookup
                         num = Convert.ToDouble(dr["pPice"]);
                         if (JiePrice <= num)
                         {
-                            pName = dr["pName"].ToString();
-                            pPice = dr["pPice"].ToString();
-                            pSize = dr["pSize"].ToString();
-                            data[6] = pName;
-                            data[7] = pPice;
-                            data[8] = pSize;
+                            data[6] = dr["pName"].ToString();
+                            data[7] = dr["pPice"].ToString();
+                            data[8] = dr["pSize"].ToString();
                             data[9] = "FrameCos = 内镜测试耗材 | 银胶 | 材料 : " + data[6] + " | 价格 : " + data[7] + " 元/ g/ml" + " 容量 : " + data[8];
                             break;
                         }
@@ -84,15 +77,13 @@ namespace PriceLookup
 
             try
             {
-                string connStr = "";
                 string sql = "SELECT * FROM testsetting;";
-                DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase(connStr);
+                DataAccess.MySqlDatabase mysqlHelper = new DataAccess.MySqlDatabase("");
                 string error;
                 DataTable dt = mysqlHelper.QueryTableRaw(sql, out error);
                 if (error != "") throw new Exception(error);
 
-                string 易核数据 = data[2];
-                double value = Convert.ToDouble(易核数据);
+                double value = Convert.ToDouble(data[2]);
                 double pSize;
                 double num;
                 foreach (DataRow dr in dt.Rows)

@@ -117,14 +117,12 @@ namespace VolumeCalculations
 
 			try
 			{
-				string source = "";
 				string sql = StringTable.StringTable.GetString(48750);
 
-				DataAccess.MySqlDatabase cs = new DataAccess.MySqlDatabase(source);
+				DataAccess.MySqlDatabase cs = new DataAccess.MySqlDatabase("");
 				System.Data.DataTable dt = cs.QueryTable(sql, out _);
 
-				string tubeDianmeter = DblCalcData[2];
-				double du = Convert.ToDouble(tubeDianmeter);
+				double du = Convert.ToDouble(DblCalcData[2]);
 				double HigMax;
 				double LowMin;
 

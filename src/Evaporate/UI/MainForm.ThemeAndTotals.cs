@@ -126,7 +126,7 @@ namespace Evaporate.UI
 
 
                 //覆盖DataGridView中原有的数据，重新加载新数据
-                DataTable dataTable = null;
+                DataTable dataTable = new DataTable();
                 // Each array holds one table row per slot. This method fills 19 of the 30 slots.
                 // An index past 29 throws, and the catch below turns that into a message box.
                 String[] strIndexs = new String[30];
@@ -134,7 +134,6 @@ namespace Evaporate.UI
                 String[] strValues = new String[30];
                 String[] strUntils = new String[30];
                 String[] strNots = new String[30];
-                dataTable = new DataTable();
 
 
                 dataTable.Columns.Add("指标名称", typeof(String));
@@ -272,12 +271,12 @@ namespace Evaporate.UI
                     // The row is added before its cells are filled. The assignments after Add
                     // still land in that row of the table.
                     dataTable.Rows.Add(dataRow);
-                    dataRow["指标名称"] = (Object)strIndexs[k];
-                    dataRow["计算过程"] = (Object)strTitles[k];
-                    dataRow["数值"] = (Object)strValues[k];
-                    dataRow["符号及单位"] = (Object)strUntils[k];
+                    dataRow["指标名称"] = strIndexs[k];
+                    dataRow["计算过程"] = strTitles[k];
+                    dataRow["数值"] = strValues[k];
+                    dataRow["符号及单位"] = strUntils[k];
                     // strNots is never filled, so the remark column stays empty.
-                    dataRow["备注"] = (Object)strNots[k];
+                    dataRow["备注"] = strNots[k];
                 }
                 //显示计算结果
                 totalsGrid.DataSource = dataTable;
