@@ -15,7 +15,7 @@ namespace Evaporate.UI
 {
     public partial class MainForm : Form
     {
-        private void OnBackToLoginClicked(object e, EventArgs n)
+        private void OnBackToLoginClicked(object sender, EventArgs e)
         {
             try
             {
@@ -34,7 +34,7 @@ namespace Evaporate.UI
             }
         }
 
-        private void OnExitClicked(object e, EventArgs n)
+        private void OnExitClicked(object sender, EventArgs e)
         {
             DialogResult userAnswer = MessageBox.Show("是否退出此系统？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (userAnswer == DialogResult.Yes)
@@ -43,17 +43,17 @@ namespace Evaporate.UI
             }
         }
 
-        private void OnAboutClicked(object e, EventArgs n)
+        private void OnAboutClicked(object sender, EventArgs e)
         {
             MessageBox.Show("蒸发量计算界面");
         }
 
-        private void OnWebsiteClicked(object e, EventArgs n)
+        private void OnWebsiteClicked(object sender, EventArgs e)
         {
             Process.Start("https://blog.example/blog/79.html");
         }
 
-        private void OnCopyTextClicked(object e, EventArgs n)
+        private void OnCopyTextClicked(object sender, EventArgs e)
         {
             MessageBoxButtons messButton = MessageBoxButtons.OK;
             DialogResult result = MessageBox.Show("B站搜索：示例作者\n\n微信公众号：示例公众号\n\nQQ群1：100000001\n\nQQ群2：100000002\n\nQQ：100000003", "联系我吧！", messButton);
@@ -63,23 +63,23 @@ namespace Evaporate.UI
             }
         }
 
-        private void OnSettingsClicked(object e, EventArgs n)
+        private void OnSettingsClicked(object sender, EventArgs e)
         {
-            AboutForm userAnswer = new AboutForm();
-            userAnswer.ShowDialog();
+            AboutForm aboutForm = new AboutForm();
+            aboutForm.ShowDialog();
         }
 
-        private void OnSupportClicked(object e, EventArgs n)
-        {
-            MessageBox.Show("蒸发量计算界面");
-        }
-
-        private void OnNoticeClicked(object e, EventArgs n)
+        private void OnSupportClicked(object sender, EventArgs e)
         {
             MessageBox.Show("蒸发量计算界面");
         }
 
-        private void OnTipClicked(object e, EventArgs n)
+        private void OnNoticeClicked(object sender, EventArgs e)
+        {
+            MessageBox.Show("蒸发量计算界面");
+        }
+
+        private void OnTipClicked(object sender, EventArgs e)
         {
             MessageBox.Show("蒸发量计算界面");
         }
@@ -88,7 +88,7 @@ namespace Evaporate.UI
         /// <summary>
         /// 界面显示数据
         /// </summary>
-        private void OnCalculateClicked(object e, EventArgs n)
+        private void OnCalculateClicked(object sender, EventArgs e)
         {
 
             // Any exception from parsing, the solver or the display step is caught here and shown
@@ -191,7 +191,7 @@ namespace Evaporate.UI
         /// <summary>
         /// 界面清除数据
         /// </summary>
-        private void ClearAllInputs(object e, EventArgs n)
+        private void ClearAllInputs(object sender, EventArgs e)
         {
             // Resetting slot 0 brings the mode back to 0, so the next calculation uses SolveMode0
             // unless another mode is chosen first.
@@ -214,7 +214,7 @@ namespace Evaporate.UI
             T_gf3.Text = "";
         }
 
-        private void LoadAllValues(object e, EventArgs n)
+        private void LoadAllValues(object sender, EventArgs e)
         {
             Adddate();
             // PrepareSimulation fills both arrays before any field is written. The indices below
@@ -273,10 +273,10 @@ namespace Evaporate.UI
 
             // The handlers are called directly with the same sender and arguments. The order mode,
             // steps, flag, refresh sets up results before the repeated passes below.
-            OnModeChanged(e, n);
-            ApplyModeSteps(e, n);
-            ApplyFlagStep(e, n);
-            OnRepeatRefreshClick(e, n);
+            OnModeChanged(sender, e);
+            ApplyModeSteps(sender, e);
+            ApplyFlagStep(sender, e);
+            OnRepeatRefreshClick(sender, e);
 
             // Each pass feeds the results of the previous one back through the same calculations,
             // so three passes are not the same as one. Changing a count changes the values shown.
@@ -311,7 +311,7 @@ namespace Evaporate.UI
 
         }
 
-        private void ClearResultFields(object e, EventArgs n)
+        private void ClearResultFields(object sender, EventArgs e)
         {
             T_cs3.Text = "";
             T_myjc3.Text = "";
@@ -383,11 +383,11 @@ namespace Evaporate.UI
             seriesCBox10.Text = dataSeriesC[10].ToString();
         }
 
-        private void OnCheckBoxChanged(object e, EventArgs n)
+        private void OnCheckBoxChanged(object sender, EventArgs e)
         {
             // The cast assumes this handler is wired only to a CheckBox; any other sender throws
             // InvalidCastException. Both branches show the same message.
-            CheckBox OkRentongguo = (CheckBox)e;
+            CheckBox OkRentongguo = (CheckBox)sender;
             if (OkRentongguo.Checked == true)
             {
                 MessageBox.Show("您已打开所有校核数据功能\n\n请按照校核数据输入哦！！~");
@@ -398,7 +398,7 @@ namespace Evaporate.UI
             }
         }
 
-        private void OnModeChanged(object e, EventArgs n)
+        private void OnModeChanged(object sender, EventArgs e)
         {
             // Unchecked runs the energy and pipe-flow pair five times in a row, since each pass
             // works from the last one's results. Checked runs the simple balance and flow-velocity
@@ -499,7 +499,7 @@ namespace Evaporate.UI
         /// This repeats the branch choice of OnModeChanged without the Adddate refresh or the
         /// hints, so the inputs come from the last Adddate call.
         /// </summary>
-        private void ApplyModeSteps(object e, EventArgs n)
+        private void ApplyModeSteps(object sender, EventArgs e)
         {
             if (Ceshiyixch.Checked == false)
             {
@@ -581,7 +581,7 @@ namespace Evaporate.UI
             }
 
         }
-        private void ApplyFlagStep(object e, EventArgs n)
+        private void ApplyFlagStep(object sender, EventArgs e)
         {
             if (Ceshiyixch.Checked == false)
             {

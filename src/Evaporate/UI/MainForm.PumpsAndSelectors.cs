@@ -185,7 +185,7 @@ namespace Evaporate.UI
         /// The selected name goes into slot 0 as the lookup key; the call is expected to fill slots
         /// 1 onward, and slots 7 and 8 are not shown here.
         /// </summary>
-        private void OnMaterialSelected(object e, EventArgs n)
+        private void OnMaterialSelected(object sender, EventArgs e)
         {
             MaterialRow[0] = MaterialSelector.Text;
             MaterialLookup.QualityLookup.MaterialQuality(MaterialRow);
@@ -201,7 +201,7 @@ namespace Evaporate.UI
             MaterialValue12Box.Text = MaterialRow[12];
         }
         private void OnPropertySelected(
-            object e, EventArgs n)
+            object sender, EventArgs e)
         {
             PropertyRow[0] = PropertySelector.Text;
             MaterialLookup.QualityLookup
@@ -247,7 +247,7 @@ namespace Evaporate.UI
             PropertyValue20Box.Text =
                 PropertyRow[20];
         }
-        private void OnChemicalSelected(object e, EventArgs n)
+        private void OnChemicalSelected(object sender, EventArgs e)
         {
             ChemicalRow[0] = ChemicalSelector.Text;
             // The same array is passed for all three arguments, so whatever the call writes into
@@ -267,7 +267,7 @@ namespace Evaporate.UI
             ChemicalValue6Box.Text =
                 ChemicalRow[6];
         }
-        private void OnProcessSelected(object e, EventArgs n)
+        private void OnProcessSelected(object sender, EventArgs e)
         {
             ProcessRow[0] = ProcessSelector.Text;
             MaterialLookup.QualityLookup
@@ -298,7 +298,7 @@ namespace Evaporate.UI
         /// <summary>
         /// Refresh only rebuilds the summary text; it does not run the calculation again.
         /// </summary>
-        private void OnRefreshClick(object e, EventArgs n)
+        private void OnRefreshClick(object sender, EventArgs e)
         {
             BengCS();
         }

@@ -70,7 +70,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnFetchSummaryClick(object e, EventArgs n)
+        private void OnFetchSummaryClick(object sender, EventArgs e)
         {
             try
             {
@@ -89,7 +89,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRepeatRefreshClick(object e, EventArgs n)
+        private void OnRepeatRefreshClick(object sender, EventArgs e)
         {
             // RefreshStatusPanel runs three times in a row; each pass reads the inputs again and
             // overwrites the same boxes, so only the last pass stays on screen, and an exception
@@ -159,7 +159,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshStatusClick(object e, EventArgs n)
+        private void OnRefreshStatusClick(object sender, EventArgs e)
         {
             RefreshDetailPanel();
         }
@@ -216,7 +216,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshDetailClick(object e, EventArgs n)
+        private void OnRefreshDetailClick(object sender, EventArgs e)
         {
             RefreshSecondaryDetailPanel();
         }
@@ -272,7 +272,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshSecondaryClick(object e, EventArgs n)
+        private void OnRefreshSecondaryClick(object sender, EventArgs e)
         {
             RefreshTertiaryPanel();
         }
@@ -329,7 +329,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshTertiaryClick(object e, EventArgs n)
+        private void OnRefreshTertiaryClick(object sender, EventArgs e)
         {
             RefreshSummaryLabels();
         }
@@ -353,7 +353,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshSummaryClick(object e, EventArgs n)
+        private void OnRefreshSummaryClick(object sender, EventArgs e)
         {
             RefreshContactFields();
         }
@@ -375,7 +375,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshContactClick(object e, EventArgs n)
+        private void OnRefreshContactClick(object sender, EventArgs e)
         {
             RefreshAddressFields();
         }
@@ -397,7 +397,7 @@ namespace Evaporate.UI
                 MessageBox.Show("数据库查询失败：" + f.Message);
             }
         }
-        private void OnRefreshAddressClick(object e, EventArgs n)
+        private void OnRefreshAddressClick(object sender, EventArgs e)
         {
             RefreshLedgerTotals();
         }
@@ -499,7 +499,7 @@ namespace Evaporate.UI
             }
         }
 
-        private void OnRefreshAllClick(object e, EventArgs n)
+        private void OnRefreshAllClick(object sender, EventArgs e)
         {
             for (int i = 1; i <= 3; i++)
             {
