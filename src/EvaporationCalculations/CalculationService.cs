@@ -587,28 +587,28 @@ namespace EvaporationCalculations
                 SAY[3] = Math.Ceiling(Ay[3] / Ay[7]); //加熱管長さ
                 SAY[4] = Math.Ceiling(Ay[2] / 1000);//伝熱表面積
                 SAY[5] = Math.Ceiling(Ay[4] / 1000);
-                HydraulicCalculations.PipeCalculator.SelectFactorByAmount(Ay[2], ref SAY[6]);
-                HydraulicCalculations.PipeCalculator.ScaleSectionValues(SAY, ref infSlt);
-                // Slots 2 and 6 of infSlt are overwritten after ScaleSectionValues runs, so the
+                HydraulicCalculations.PipeCalculator.SelectCondenserDistance(Ay[2], ref SAY[6]);
+                HydraulicCalculations.PipeCalculator.SelectMinPipeDistances(SAY, ref infSlt);
+                // Slots 2 and 6 of infSlt are overwritten after SelectMinPipeDistances runs, so the
                 // SAY values take precedence for those two slots.
                 infSlt[2] = SAY[2];
                 infSlt[6] = SAY[6];
-                // The factor table depends on the slot: 1 and 3 use the duct lookup, 2 uses the
-                // fan lookup, and 4 to 6 use the alternate duct lookup.
+                // The table depends on the slot: 1 and 3 look up the air volume, 2 the layout
+                // distance, and 4 to 6 the alternate layout distance.
                 for (int i = 1; i <= 6; i++)
                 {
                     if (i == 1 || i == 3)
                     {
-                        HydraulicCalculations.PipeCalculator.LookupDuctFactor(infSlt[i], NRS[i], ref nAwt[i]);
+                        HydraulicCalculations.PipeCalculator.LookupAirVolume(infSlt[i], NRS[i], ref nAwt[i]);
 
                     }
                     else if (i == 2)
                     {
-                        HydraulicCalculations.PipeCalculator.LookupFanFactor(infSlt[i], NRS[i], ref nAwt[i]);
+                        HydraulicCalculations.PipeCalculator.LookupLayoutDistance(infSlt[i], NRS[i], ref nAwt[i]);
                     }
                     else if (i == 4 || i == 5 || i == 6)
                     {
-                        HydraulicCalculations.PipeCalculator.LookupDuctFactorAlternate(infSlt[i], NRS[i], ref nAwt[i]);
+                        HydraulicCalculations.PipeCalculator.LookupLayoutDistanceAlternate(infSlt[i], NRS[i], ref nAwt[i]);
                     }
                 }
 

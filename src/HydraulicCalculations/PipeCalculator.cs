@@ -44,7 +44,7 @@ namespace HydraulicCalculations
                 // sqrt(0.0159) = 0.126, which rounds to 0.1, giving 100.
                 DblCalcData[5] = Math.Round(Math.Pow(DblCalcData[3] / DblCalcData[2] / 3600 / 3.1415926 * 4, 0.5), 1) * 1000;
 
-                // This is the same rule as SelectFactorByLength, so both must change together. The
+                // This is the same rule as SelectFanStages, so both must change together. The
                 // sum of exactly 2 gives 3.
                 if ((DblDesignData[1] + DblDesignData[2]) > 2)
                 {
@@ -87,8 +87,8 @@ namespace HydraulicCalculations
                 DblCalcData[3] = Math.Round(DblDesignData[12] * DblCalcData[1] / DblDesignData[2] / 5, 0) * 5;
                 DblCalcData[5] = Math.Round(Math.Pow(DblCalcData[3] / DblCalcData[2] / 3600 / 3.1415926 * 4, 0.5), 1) * 1000;
 
-                // These bands match SelectSpacingByHeight, but here the input is the computed [3],
-                // not the design [3]. Each upper bound is inclusive, so 80 gives 18 and 80.01
+                // These bands match SelectHeatExchangeRounds, but here the input is the computed
+                // [3], not the design [3]. Each upper bound is inclusive, so 80 gives 18 and 80.01
                 // gives 20.
                 if (DblCalcData[3] <= 80)
                 {
@@ -132,7 +132,7 @@ namespace HydraulicCalculations
         /// <param name="DblDesignData">基础设计数据数组</param>
         /// <param name="DblRoundNoMin">返回轮数</param>
         /// <returns></returns>
-        public static Results SelectSpacingByHeight(double[] DblDesignData, ref double DblRoundNoMin)
+        public static Results SelectHeatExchangeRounds(double[] DblDesignData, ref double DblRoundNoMin)
         {
             Results output = new Results();
 
@@ -182,7 +182,7 @@ namespace HydraulicCalculations
         /// <param name="DblDesignData">基础设计数据数组</param>
         /// <param name="NLevelMin">返回风机级数</param>
         /// <returns></returns>
-        public static Results SelectFactorByLength(double[] DblDesignData, ref double NLevelMin)
+        public static Results SelectFanStages(double[] DblDesignData, ref double NLevelMin)
         {
             Results output = new Results();
 
@@ -444,7 +444,7 @@ namespace HydraulicCalculations
         /// <param name="DblDist">布置距离</param>
         /// <param name="BestDist">返回的最优距离</param>
         /// <returns></returns>
-        public static Results SelectFactorByAmount(double DblDist, ref double BestDist)
+        public static Results SelectCondenserDistance(double DblDist, ref double BestDist)
         {
             Results _Results = new Results();
 
@@ -628,7 +628,7 @@ namespace HydraulicCalculations
         /// <param name="DblNo">冷凝器的个数</param>
         /// <param name="MinNeed">风量 M3/h</param>
         /// <returns></returns>
-        public static Results LookupDuctFactor(double DblPower, double DblNo, ref double MinNeed)
+        public static Results LookupAirVolume(double DblPower, double DblNo, ref double MinNeed)
         {
             Results _Results = new Results();
 
@@ -636,7 +636,7 @@ namespace HydraulicCalculations
             {
                 // This is a two-key table: rows by DblPower, columns by DblNo at 20/40/60, all
                 // bounds inclusive. For example DblPower=15 and DblNo=45 give 25.
-                // LookupDuctFactorAlternate holds the same numbers, so both tables must change
+                // LookupLayoutDistanceAlternate holds the same numbers, so both tables must change
                 // together.
                 if (DblPower <= 3)
                 {
@@ -848,7 +848,7 @@ namespace HydraulicCalculations
         /// <param name="Noise">机组噪声</param>
         /// <param name="MinDist">最小距离 mm</param>
         /// <returns></returns>
-        public static Results LookupFanFactor(double DblPower, double Noise, ref double MinDist)
+        public static Results LookupLayoutDistance(double DblPower, double Noise, ref double MinDist)
         {
             Results _Results = new Results();
 
@@ -960,14 +960,14 @@ namespace HydraulicCalculations
         /// <param name="DblnNo">冷凝器个数</param>
         /// <param name="MinDist">最小距离 mm</param>
         /// <returns></returns>
-        public static Results LookupDuctFactorAlternate(double DblPower, double DblnNo, ref double MinDist)
+        public static Results LookupLayoutDistanceAlternate(double DblPower, double DblnNo, ref double MinDist)
         {
             Results _Results = new Results();
 
             try
             {
-                // This mirrors the LookupDuctFactor table exactly, and the error text is shared
-                // with LookupFanFactor.
+                // This mirrors the LookupAirVolume table exactly, and the error text is shared
+                // with LookupLayoutDistance.
                 if (DblPower <= 3)
                 {
                     if (DblnNo <= 20)
@@ -1175,7 +1175,7 @@ namespace HydraulicCalculations
         /// <param name="Level">级数</param>
         /// <param name="MinDist">最小距离数组</param>
         /// <returns></returns>
-        public static Results ScaleSectionValues(double[] Level, ref double[] MinDist)
+        public static Results SelectMinPipeDistances(double[] Level, ref double[] MinDist)
         {
             Results _Results = new Results();
 

@@ -212,7 +212,7 @@ namespace Evaporate.Tests
             var main = Sample.Window();
             Ui.Click(main, "button12");
             Assert.Equal("4", Ui.Text(main, "InputPair1ValueBox"));
-            Ui.Get<CheckBox>(main, "spacingByHeightCheckBox").Checked = true;
+            Ui.Get<CheckBox>(main, "roundsByHeightCheckBox").Checked = true;
             Ui.Click(main, "button12");
             Assert.Equal("18", Ui.Text(main, "InputPair1ValueBox"));
         }

@@ -345,7 +345,7 @@ namespace Evaporate.UI
         private TableLayoutPanel lossLayout;
         private Button button12;
         private Button button13;
-        private CheckBox spacingByHeightCheckBox;
+        private CheckBox roundsByHeightCheckBox;
         private TextBox SummaryMidBox;
         private TextBox InputPair1ValueBox;
         private TextBox InputPairCheckBox;
@@ -819,7 +819,7 @@ namespace Evaporate.UI
             this.lossLayout = new TableLayoutPanel();
             this.button12 = new Button();
             this.button13 = new Button();
-            this.spacingByHeightCheckBox = new CheckBox();
+            this.roundsByHeightCheckBox = new CheckBox();
             this.SummaryMidBox = new TextBox();
             this.InputPair1ValueBox = new TextBox();
             this.InputPairCheckBox = new TextBox();
@@ -1378,8 +1378,8 @@ namespace Evaporate.UI
             this.button13.Text = "刷新汇总";
             this.button13.Click += new EventHandler(this.OnRefreshClick);
             this.AddRow(this.lossLayout, "", this.button13);
-            this.spacingByHeightCheckBox.Text = "按高度选轮数";
-            this.AddRow(this.lossLayout, "", this.spacingByHeightCheckBox);
+            this.roundsByHeightCheckBox.Text = "按高度选轮数";
+            this.AddRow(this.lossLayout, "", this.roundsByHeightCheckBox);
             this.AddRow(this.lossLayout, "风机数 [1]", this.SummaryMidBox);
             this.AddRow(this.lossLayout, "风机数 [2]", this.InputPair1ValueBox);
             this.AddRow(this.lossLayout, "风机数 [3]", this.InputPairCheckBox);

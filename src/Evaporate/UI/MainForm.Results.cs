@@ -460,15 +460,15 @@ namespace Evaporate.UI
                 // The check box picks the rule that writes ParameterVectorB[2] in place through
                 // ref; only one of the two runs, and the box below shows whatever that call left
                 // there.
-                if (spacingByHeightCheckBox.Checked)
+                if (roundsByHeightCheckBox.Checked)
                 {
                     // This takes numbers20B, while the other branch takes numbers20A, so the value
                     // depends on which array the chosen rule reads.
-                    PipeCalculator.SelectSpacingByHeight(numbers20B, ref ParameterVectorB[2]);
+                    PipeCalculator.SelectHeatExchangeRounds(numbers20B, ref ParameterVectorB[2]);
                 }
                 else
                 {
-                    PipeCalculator.SelectFactorByLength(numbers20A, ref ParameterVectorB[2]);
+                    PipeCalculator.SelectFanStages(numbers20A, ref ParameterVectorB[2]);
                 }
                 // The value is shown only after the ref call, so it always matches the rule that
                 // was chosen.
