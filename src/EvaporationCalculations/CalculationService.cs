@@ -107,7 +107,7 @@ namespace EvaporationCalculations
                 Result[7] = EvaporatorTools.EvaporatorFormulas.VaporPressure(infSlt[2]);
                 Result[8] = EvaporatorTools.EvaporatorFormulas.LatentHeat(infSlt[2]);
                 Result[9] = EvaporatorTools.EvaporatorFormulas.GasMoles(Result[4], infSlt[2]);
-                Result[10] = EvaporatorTools.EvaporatorFormulas.TemperatureCoefficient(infSlt[6], Result[2], infSlt[2]);
+                Result[10] = EvaporatorTools.EvaporatorFormulas.GasDensity(infSlt[6], Result[2], infSlt[2]);
                 result.Success = true;
                 result.Message = "処理に成功しました。";
             }
@@ -231,7 +231,7 @@ namespace EvaporationCalculations
                 // PT[5] takes the larger of the two diameters.
                 if (fr2 >= ftA) PT[5] = fr2;
                 if (fr2 < ftA) PT[5] = ftA;
-                VolumeCalculations.TankCalculator.SelectBaseLoadByRange(PT);
+                VolumeCalculations.TankCalculator.SelectShellLength(PT);
                 result.Success = true;
                 result.Message = "処理に成功しました。";
             }

@@ -98,7 +98,7 @@ namespace EvaporatorTools
         /// <param name="P">排放气体的绝对压力kPa</param>
         /// <param name="T">泵抽气体温度，℃</param>
         /// <returns> kg/m3 </returns>
-        public static double TemperatureCoefficient(double M, double P, double T)
+        public static double GasDensity(double M, double P, double T)
         {
             return Math.Round((M * P) / (0.0038 * (273.15 + T) * (273.15 + T)), 4);
         }

@@ -22,7 +22,7 @@ namespace VolumeCalculations
 
 			try
 			{
-				// This table is repeated in SelectBaseLoadByRange, so both must change together.
+				// This table is repeated in SelectShellLength, so both must change together.
 				// The bounds are inclusive, so 1000 gives 3000 and 1000.1 gives 3500.
 				if (DblCalcData[5] <= 1000)
 					DblCalcData[6] = 3000;
@@ -67,7 +67,7 @@ namespace VolumeCalculations
 		/// </summary>
 		/// <param name="DblCalcData">计算数据项目数组</param>
 		/// <returns></returns>
-		public static Results SelectBaseLoadByRange(double[] DblCalcData)
+		public static Results SelectShellLength(double[] DblCalcData)
 		{
 			Results _Results = new Results();
 
